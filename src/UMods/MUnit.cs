@@ -1,0 +1,9 @@
+/*
+ * Declares an empty class MUnit in the UMods namespace.
+ */
+namespace UMods
+{
+    class MUnit
+    {
+    }
+}
