@@ -2,17 +2,8 @@
  * Surface-hit effect for plane projectiles: when the projectile hitting a surface is named "Gun
  * Plane", its RaycastTrail is set to ignore one frame.
  */
-using ModdingUtils.MonoBehaviours;
 using UnityEngine;
-using UnboundLib.GameModes;
-using Photon.Pun;
-using ModdingUtils.RoundsEffects;
-using UnboundLib;
 using UnityEngine.Events;
-using ModdingUtils.AIMinion.Extensions;
-using ModdingUtils.AIMinion;
-using ModdingUtils.Extensions;
-using UnityEngine.UI;
 
 public class PlaneProjPass : ProjectileSurfaceEffect
 {

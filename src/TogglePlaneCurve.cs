@@ -9,10 +9,7 @@
  * applied and the timer is reset.
  */
 using UnityEngine;
-using UnboundLib;
 using System.Collections;
-using Photon.Pun;
-using UnboundLib.Networking;
 
 public class TogglePlaneCurve : MonoBehaviour
 {

@@ -6,10 +6,7 @@
  * timer, so the next check waits another enabledTime_Max.
  */
 using UnityEngine;
-using UnboundLib;
 using System.Collections;
-using Photon.Pun;
-using UnboundLib.Networking;
 
 public class Togglefire : MonoBehaviour
 {

@@ -12,12 +12,6 @@ using System;
 using Landfall.TABS;
 using UnityEngine;
 using UModLoader;
-using Landfall.TABS.AI.Components;
-using PinaCollada;
-using UnityEngine.Animations;
-using Landfall.TABS.GameMode;
-using Landfall.TABS.AI;
-using Landfall.TABS.GameMode.Simulations;
 
 namespace UMods
 {

@@ -13,10 +13,7 @@ using System.Collections.Generic;
 using Landfall.TABS;
 using UnityEngine;
 using UModLoader;
-using UnityEngine.SceneManagement;
 using UnityEngine.Rendering;
-using static UnityEngine.Application;
-using Landfall.TABS.AI;
 using Object = UnityEngine.Object;
 namespace UMods
 {

@@ -13,11 +13,6 @@ namespace UMods
     public partial class UManager
     {
 
-        /// <summary>
-        /// Stays null until InitDelayed runs, then holds that method's note.
-        /// </summary>
-        private string comment;
-
         public void InitDelayed(LandfallUnitDatabase db)
         {
             comment = "Never use this, unless you want to grab objects from other mods";

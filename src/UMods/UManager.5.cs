@@ -11,7 +11,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Landfall.TABS;
-using LFPModAPIv3;
 using UModLoader;
 using UnityEngine;
 using UnityEngine.Rendering;
@@ -20,11 +19,6 @@ namespace UMods
 {
     public partial class UManager
     {
-        /// <summary>
-        /// Base path that the Apollo branch puts in front of the arrow model paths handed to
-        /// PinaCollada.SetBundleObject.
-        /// </summary>
-        private string directory;
         /// <summary>
         /// Each branch assumes the components it fetches with GetComponentInChildren exist on proj
         /// or its children. When one is missing, the lookup returns null and the property write

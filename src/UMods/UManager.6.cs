@@ -8,8 +8,6 @@
  * move is edited. The blocks are plain ifs, not else-ifs, so every name check runs on each call.
  */
 using UnityEngine;
-using Landfall.TABS.GameMenu;
-using Landfall.Modding;
 using Landfall.TABS;
 using UModLoader;
 

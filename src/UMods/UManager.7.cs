@@ -14,14 +14,9 @@ using UMods;
 
 namespace UMods
 {
-    public class UManager
+    public partial class UManager
     {
 
-        /// <summary>
-        /// Base path that the pilot branch puts in front of "/misc/pilot head" when it requests the
-        /// bundle object.
-        /// </summary>
-        private string directory;
         /// <summary>
         /// Every check reads unit.Entity.UModName, so unit and its Entity must be non-null on every
         /// call; only cloth, unit and index affect the result.

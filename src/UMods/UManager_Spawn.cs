@@ -19,12 +19,6 @@ namespace UMods
     public partial class UManager
     {
         /// <summary>
-        /// Path prefix for every bundle asset loaded here; each load appends a subpath such as
-        /// /heads/Medusa Head or /particlesmthology/cloud.
-        /// </summary>
-        string directory;
-
-        /// <summary>
         /// Each name check is a separate if statement, so every check runs and a block applies only
         /// when the unit's UModName equals the ModNamify result for that name.
         /// </summary>
