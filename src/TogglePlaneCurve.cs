@@ -46,12 +46,6 @@ public class TogglePlaneCurve : MonoBehaviour
 
     private Bulletspawnplane bulletspawnplane;
 
-    /// <summary>
-    /// Hides Component.gameObject. Only the spawner lookup in Start reads it, so it must be
-    /// assigned before Start runs.
-    /// </summary>
-    public GameObject gameObject;
-
     private Vector3 originalcenterofmass;
 
     private void Start()
