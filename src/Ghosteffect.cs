@@ -61,6 +61,7 @@ public class Ghosteffect : UnitEffectBase
         rigs = transform.root.GetComponentsInChildren<Rigidbody>();
         mainRig = transform.root.GetComponent<Unit>().data.mainRig;
         health = transform.root.GetComponent<Unit>().data.healthHandler;
+        m_particlePlayer = transform.root.GetComponentInChildren<ParticlePlayer>();
         // The blend factors and the alpha-blend keyword are set by hand so the low alpha in _Color
         // takes effect. Both materials are made once per DoEffect and reused by every later Ping.
         material1 = new Material(Shader.Find("Standard")); 

@@ -185,8 +185,8 @@ namespace Landfall.TABS
 	}
 }
 
-/// <summary>Applying an effect prefab to a unit, and the team of whatever holds a component.</summary>
-static class Effects
+/// <summary>Applying an effect prefab to a unit, as the game does, and the team of whatever holds a component.</summary>
+public static class Effects
 {
 	public static void Apply(UnitEffectBase prefab, Unit unit, bool toDead = false)
 	{
@@ -202,7 +202,7 @@ static class Effects
 		copy.GetComponentsInChildren<UnitEffectBase>().First(e => e.GetType() == prefab.GetType()).DoEffect();
 	}
 
-	public static Team? TeamOf(GameObject obj)
+	internal static Team? TeamOf(GameObject obj)
 	{
 		Unit unit = obj.transform.root.GetComponent<Unit>();
 		if (unit) return unit.Team;
@@ -210,13 +210,13 @@ static class Effects
 		return holder ? holder.team : (Team?)null;
 	}
 
-	public static void SetTeam(GameObject obj, Team? team)
+	internal static void SetTeam(GameObject obj, Team? team)
 	{
 		if (team == null) return;
 		(obj.GetComponent<TeamHolder>() ?? obj.AddComponent<TeamHolder>()).team = team.Value;
 	}
 
-	public static Unit UnitOf(Component c) => c.transform.root.GetComponent<Unit>();
+	internal static Unit UnitOf(Component c) => c.transform.root.GetComponent<Unit>();
 }
 
 public class DataHandler : MonoBehaviour
@@ -279,7 +279,7 @@ public class UnitColorHandler : MonoBehaviour
 	Renderer[] Renderers => transform.root.GetComponentsInChildren<SkinnedMeshRenderer>();
 	public void SetColor(UnitColorInstance color, float value)
 	{
-		foreach (Renderer r in Renderers) r.material.color = color.color;
+		foreach (Renderer r in Renderers) r.material.color = new Color(color.color.r, color.color.g, color.color.b, r.material.color.a);
 	}
 	public void SetMaterial(Material material)
 	{
@@ -407,7 +407,21 @@ public class BlockMove : MonoBehaviour { public int projectilesPerBlock = 1; pub
 public class ConditionalEvent : MonoBehaviour { public ConditionalEventInstance[] events = { new ConditionalEventInstance() }; }
 [Serializable] public class ConditionalEventInstance { public EventCondition[] conditions = { new EventCondition() }; }
 [Serializable] public class EventCondition { public float cooldownRange; }
-public class SpawnObject : MonoBehaviour { public GameObject objectToSpawn; }
+/// <summary>Spawns its object with each attack of its weapon; in a combat move, at the unit when its target comes near.</summary>
+public class SpawnObject : MonoBehaviour
+{
+	public GameObject objectToSpawn;
+	float since = float.PositiveInfinity;
+
+	void FixedUpdate()
+	{
+		since += Time.fixedDeltaTime;
+		Unit unit = Effects.UnitOf(this);
+		if (!objectToSpawn || GetComponentInParent<Weapon>() != null || !unit || unit.data.Dead || unit.data.distanceToTarget > 2.5f || since < 4f) return;
+		since = 0f;
+		Effects.SetTeam(Instantiate(objectToSpawn, unit.transform.position, unit.transform.rotation), unit.Team);
+	}
+}
 
 [Serializable]
 public class SpellAnimation
