@@ -17,7 +17,6 @@ namespace UnityEngine
 		public static Vector3 up => new Vector3(0, 1, 0);
 		public static Vector3 down => new Vector3(0, -1, 0);
 		public static Vector3 forward => new Vector3(0, 0, 1);
-		public static Vector3 back => new Vector3(0, 0, -1);
 		public static Vector3 right => new Vector3(1, 0, 0);
 		public float magnitude => (float)Math.Sqrt(x * x + y * y + z * z);
 		public Vector3 normalized => magnitude < 1e-6f ? zero : this / magnitude;
@@ -336,10 +335,5 @@ namespace UnityEngine.Rendering
 namespace UnityEngine.Events
 {
 	[Serializable]
-	public class UnityEvent
-	{
-		readonly List<Action> listeners = new List<Action>();
-		public void AddListener(Action action) => listeners.Add(action);
-		public void Invoke() => listeners.ForEach(l => l());
-	}
+	public class UnityEvent { }
 }

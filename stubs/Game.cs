@@ -49,7 +49,7 @@ namespace Landfall.TABS
 		public Unit Spawn(Vector3 position, Team team)
 		{
 			LandfallUnitDatabase db = LandfallUnitDatabase.GetDatabase();
-			GameObject root = UnityEngine.Object.Instantiate(UnitBase, position, Quaternion.LookRotation(team == Team.Red ? Vector3.forward : Vector3.back));
+			GameObject root = UnityEngine.Object.Instantiate(UnitBase, position, Quaternion.LookRotation(team == Team.Red ? Vector3.forward : -Vector3.forward));
 			root.name = Entity.Name;
 			root.transform.localScale *= sizeMultiplier;
 			Unit unit = root.GetComponent<Unit>();
