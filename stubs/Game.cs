@@ -140,10 +140,11 @@ namespace Landfall.TABS
 			all.Add(this);
 		}
 
+		void OnDestroy() => all.Remove(this);
+
 		/// <summary>Takes the nearest living enemy as target and walks toward it until a weapon reaches.</summary>
 		void FixedUpdate()
 		{
-			all.RemoveAll(u => !u);
 			if (data.Dead) return;
 			Unit target = all.Where(u => !u.data.Dead && u.Team != Team)
 				.OrderBy(u => Vector3.Distance(u.transform.position, transform.position)).FirstOrDefault();
@@ -624,21 +625,21 @@ public class MoveTransform : MonoBehaviour
 		Team? team = Effects.TeamOf(gameObject);
 		foreach (Collider c in Physics.OverlapSphere(to, Vector3.Distance(from, to) + Physics.Reach, ~0))
 		{
-			if (!c.enabled || c.transform.root == transform.root || passed.Contains(c.gameObject) || Effects.TeamOf(c.gameObject) == team || Effects.TeamOf(c.gameObject) == null) continue;
+			Team? other = Effects.TeamOf(c.gameObject);
+			if (!c.enabled || c.transform.root == transform.root || passed.Contains(c.gameObject) || other == team || other == null) continue;
 			Vector3 d = to - from, p = c.transform.position - from;
 			float t = d.magnitude < 1e-6f ? 0f : Mathf.Clamp01(Vector3.Dot(p, d) / Vector3.Dot(d, d));
 			if (Vector3.Distance(from + d * t, c.transform.position) > Physics.Reach) continue;
 			passed.Add(c.gameObject);
 			var hit = new HitData { point = c.transform.position, transform = c.transform };
 			if (c.GetComponents<ProjectileSurfaceEffect>().Any(e => e.DoEffect(hit, gameObject))) continue;
-			Hit(hit, Effects.UnitOf(c));
+			Hit(hit, Effects.UnitOf(c), team);
 			if (destroyed || GetComponentsInChildren<ProjectileHit>().Any(h => h.destroyOnHit)) { Destroy(gameObject); return; }
 		}
 	}
 
-	void Hit(HitData hit, Unit unit)
+	void Hit(HitData hit, Unit unit, Team? team)
 	{
-		Team? team = Effects.TeamOf(gameObject);
 		foreach (ProjectileHit projectileHit in GetComponentsInChildren<ProjectileHit>())
 		{
 			if (unit) unit.data.healthHandler.TakeDamage(projectileHit.damage, transform.forward);
