@@ -511,7 +511,7 @@ public class RangeWeapon : Weapon
 
 	public void AddShootAction(Action action) => shootActions.Add(action);
 
-	/// <summary>Fires numberOfObjects copies of objectToSpawn at the target, each edited by the add-ons.</summary>
+	/// <summary>Fires numberOfObjects copies of objectToSpawn at the target, each edited by the add-ons before it is launched.</summary>
 	protected override void Attack(Unit target)
 	{
 		for (int i = 0; i < numberOfObjects; i++)
@@ -521,9 +521,9 @@ public class RangeWeapon : Weapon
 			Effects.SetTeam(projectile, connectedData.team);
 			TeamHolder holder = projectile.GetComponent<TeamHolder>();
 			holder.target = target.data.mainRig.transform;
+			UModLoader.ModLoader.Hook("EditProjectiles", projectile, projectile.GetComponent<ProjectileHit>(), connectedData.unit, LandfallUnitDatabase.GetDatabase());
 			MoveTransform move = projectile.GetComponent<MoveTransform>();
 			if (move) move.velocity.z += charge;
-			UModLoader.ModLoader.Hook("EditProjectiles", projectile, projectile.GetComponent<ProjectileHit>(), connectedData.unit, LandfallUnitDatabase.GetDatabase());
 		}
 		foreach (Action action in shootActions.ToList()) action();
 	}

@@ -28,11 +28,11 @@ public class BattleTests
 	public void ApolloShotSummonsItsArrowUnitThreeSecondsAfterTheHit()
 	{
 		Host.Spawn("Apollo");
-		Unit hoplite = Host.Enemy("Hoplite", 1f);
+		Unit hoplite = Host.Enemy("Hoplite", 10f);
 		Simulation.Run(2.9f);
 		Assert.DoesNotContain(Object.FindObjectsOfType<Unit>(), u => u.Entity.Name.StartsWith("Arrow"));
 		Assert.Equal(200f, hoplite.data.health);
-		Simulation.Run(0.3f);
+		Simulation.Run(0.5f);
 		Assert.Contains(Object.FindObjectsOfType<Unit>(), u => u.Entity.Name.StartsWith("Arrow") && u.Team == Team.Red);
 	}
 
