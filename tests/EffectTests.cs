@@ -12,6 +12,13 @@ public class EffectTests
 
 	static bool Gravity(Unit unit) => unit.GetComponent<GravityHandler>().enabled;
 
+	/// <summary>Both the gravity handler and every rigidbody's gravity are as wanted.</summary>
+	static void AssertGravity(Unit unit, bool on)
+	{
+		Assert.Equal(on, Gravity(unit));
+		Assert.All(unit.GetComponent<RigidbodyHolder>().AllRigs, r => Assert.Equal(on, r.useGravity));
+	}
+
 	[Fact]
 	public void DarkNecroPowerHurtsFloatsAndSlamsTheUnitAndARepeatHitPingsIt()
 	{
@@ -124,11 +131,9 @@ public class EffectTests
 		Host.Apply("feathereffect", jarl);
 		Assert.Equal(1195f, jarl.data.health);
 		Simulation.Run(1.4f);
-		Assert.False(Gravity(jarl));
-		Assert.All(jarl.GetComponent<RigidbodyHolder>().AllRigs, r => Assert.False(r.useGravity));
+		AssertGravity(jarl, false);
 		Simulation.Run(0.2f);
-		Assert.True(Gravity(jarl));
-		Assert.All(jarl.GetComponent<RigidbodyHolder>().AllRigs, r => Assert.True(r.useGravity));
+		AssertGravity(jarl, true);
 	}
 
 	[Fact]
@@ -139,12 +144,10 @@ public class EffectTests
 		Assert.Equal(1180f, jarl.data.health);
 		Assert.True(jarl.data.mainRig.velocity.magnitude > 50f);
 		Simulation.Run(0.1f);
-		Assert.False(Gravity(jarl));
-		Assert.All(jarl.GetComponent<RigidbodyHolder>().AllRigs, r => Assert.False(r.useGravity));
+		AssertGravity(jarl, false);
 		Assert.NotEqual(Vector3.zero, jarl.data.mainRig.angularVelocity);
 		Simulation.Run(4.5f);
-		Assert.True(Gravity(jarl));
-		Assert.All(jarl.GetComponent<RigidbodyHolder>().AllRigs, r => Assert.True(r.useGravity));
+		AssertGravity(jarl, true);
 	}
 
 	[Fact]
