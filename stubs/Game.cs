@@ -156,7 +156,7 @@ namespace Landfall.TABS
 			if (data.distanceToTarget > reach * 0.9f)
 			{
 				Vector3 step = (target.transform.position - transform.position).normalized * 2f * unitBlueprint.movementSpeedMuiltiplier * Time.fixedDeltaTime;
-				transform.position += Vector3.Distance(target.transform.position, transform.position) > step.magnitude ? step : Vector3.zero;
+				transform.position += data.distanceToTarget > step.magnitude ? step : Vector3.zero;
 			}
 		}
 	}
