@@ -130,7 +130,7 @@ public class ChanceremoveWeapons : UnitEffectBase {
         // and above 30 up to 60 drops nothing; for example, a roll of 72 takes the middle branch.
         if (chance <= 30f) {
             // Déposer droite
-            holding.LetGoOfWeapon(unit.WeaponHandler.rightWeapon.gameObject);
+            if (unit.WeaponHandler.rightWeapon) holding.LetGoOfWeapon(unit.WeaponHandler.rightWeapon.gameObject);
             holding.rightHandActivity = HoldingHandler.HandActivity.Idle;
             SetDistancesToClose();
         }
@@ -146,7 +146,7 @@ public class ChanceremoveWeapons : UnitEffectBase {
 
         if (chance <= 100f && chance > 80f) {
             // Déposer gauche
-            holding.LetGoOfWeapon(unit.WeaponHandler.leftWeapon.gameObject);
+            if (unit.WeaponHandler.leftWeapon) holding.LetGoOfWeapon(unit.WeaponHandler.leftWeapon.gameObject);
             holding.leftHandActivity = HoldingHandler.HandActivity.Idle;
             SetDistancesToClose();
         }

@@ -75,12 +75,11 @@ public class Medusaeffect : UnitEffectBase
                     // Kinematic rigs stop responding to physics, which holds the unit in its pose
                     // while it sinks.
                     this.rigs[l].isKinematic = true;
-                    this.health.gameObject.AddComponent<SinkOnDeath>().moveMultiplier = 1f;	
-                    this.health.gameObject.GetComponentInChildren<SinkOnDeath>().time = 2f;	
-                    this.health.gameObject.GetComponentInChildren<SinkOnDeath>().scale = true;		
-                    this.health.gameObject.GetComponentInChildren<SinkOnDeath>().secUntilScale = 2f;
-
                 }
+                this.health.gameObject.AddComponent<SinkOnDeath>().moveMultiplier = 1f;	
+                this.health.gameObject.GetComponentInChildren<SinkOnDeath>().time = 2f;	
+                this.health.gameObject.GetComponentInChildren<SinkOnDeath>().scale = true;		
+                this.health.gameObject.GetComponentInChildren<SinkOnDeath>().secUntilScale = 2f;
                 if (this.colorHandler)
                 {
                     this.colorHandler.SetColor(this.stoneMaterial, 1f);

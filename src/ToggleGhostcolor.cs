@@ -2,7 +2,7 @@
  * Makes a unit turn faint and untargetable when its target comes close. FixedUpdate first counts
  * up to enabledTime_Max seconds. After that, a target closer than distance triggers a 0.1 alpha
  * material, sets targeting priority to zero and blocks changes for timedelay seconds. A target
- * farther away restores the saved priority and restarts the count.
+ * farther away restores the saved material and priority and restarts the count.
  */
 using UnityEngine;
 using System.Collections;
@@ -22,15 +22,16 @@ public class ToggleGhostcolor : MonoBehaviour
     private Material material1;
     private UnitColorHandler colorHandler;
     private UnitColorHandler originalcolorHandler;
+    private Material originalMaterial;
     private float Origtargetingprio;
 
     private void Start()
     {
         data = transform.root.GetComponentInChildren<DataHandler>();
         colorHandler = transform.root.GetComponentInChildren<UnitColorHandler>();
-        // originalcolorHandler is the same reference as colorHandler, so the reassignment on the
-        // far branch sets no material.
+        // The unit's own material at Start, which the far branch puts back.
         originalcolorHandler = colorHandler;
+        originalMaterial = transform.root.GetComponentInChildren<SkinnedMeshRenderer>().sharedMaterial;
         material1 = new Material(Shader.Find("Standard"));
         material1.SetColor("_Color", new Color(1f, 1f, 1f, 0.1f)); material1.SetFloat("_Mode", 3f);
         material1.SetInt("_SrcBlend", (int)UnityEngine.Rendering.BlendMode.SrcAlpha);
@@ -66,6 +67,7 @@ public class ToggleGhostcolor : MonoBehaviour
                 if (!disabling)
                 {
                     colorHandler = originalcolorHandler;
+                    colorHandler.SetMaterial(originalMaterial);
                     gameObject.transform.root.GetComponent<Unit>().targetingPriorityMultiplier = Origtargetingprio;
                     enabledTime_Current = 0f;
                 }

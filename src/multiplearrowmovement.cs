@@ -1,8 +1,9 @@
 /*
  * Homing projectile that locks once, at Start, onto whichever unit of any team is closest to its
- * TeamHolder's target within 10 units, then steers toward that unit. It turns gradually and moves
- * along its forward axis at a speed scaled by its angle to the target. On hitting something not on
- * its own team, it spawns objectToSpawn once and destroys itself.
+ * TeamHolder's target within 10 units, or onto that target when no unit is, then steers toward
+ * it. It turns gradually and moves along its forward axis at a speed scaled by its angle to the
+ * target. On hitting something not on its own team, it spawns objectToSpawn once and destroys
+ * itself.
  */
 using System.Collections.Generic;
 using UnityEngine;
@@ -43,7 +44,7 @@ public class multiplearrowmovement : MonoBehaviour
 		// not change thisTarget.
 		List<Unit> unitsInRange = GetUnitsInRange(this.teamHolder.target.position, radius, 0);
 		Unit closestUnitInList = GetClosestUnitInList(this.teamHolder.target.position, unitsInRange);
-		this.thisTarget = closestUnitInList.transform;
+		this.thisTarget = closestUnitInList ? closestUnitInList.transform : this.target;
 	}
 	private void Update()
 	{

@@ -83,6 +83,21 @@ public class BattleTests
 	}
 
 	[Fact]
+	public void GhostTurnsFaintAndUntargetableNearItsTargetUntilItIsFarAgain()
+	{
+		Unit ghost = Host.Spawn("Ghost");
+		ghost.enabled = false;
+		ghost.data.distanceToTarget = 3f;
+		Simulation.Run(5.5f);
+		Assert.Equal(0f, ghost.targetingPriorityMultiplier);
+		Assert.All(ghost.GetComponentsInChildren<SkinnedMeshRenderer>(), r => Assert.Equal(0.1f, r.sharedMaterial.color.a));
+		ghost.data.distanceToTarget = 30f;
+		Simulation.Run(5f);
+		Assert.Equal(1f, ghost.targetingPriorityMultiplier);
+		Assert.All(ghost.GetComponentsInChildren<SkinnedMeshRenderer>(), r => Assert.Equal(0.6f, r.sharedMaterial.color.a));
+	}
+
+	[Fact]
 	public void GhostWeaponSticksToTheEnemyItHitsButNotToWhatIsNoUnit()
 	{
 		Unit ghost = Host.Spawn("Ghost");
@@ -181,7 +196,7 @@ public class BattleTests
 	}
 
 	[Fact]
-	public void ArrowLocksOntoTheUnitNearestItsTarget()
+	public void ArrowLocksOntoTheUnitNearestItsTargetOrElseTheTarget()
 	{
 		Host.Clear();
 		Unit near = Host.Enemy("Jarl", 20f), far = Host.Enemy("Jarl", 26f);
@@ -197,5 +212,12 @@ public class BattleTests
 		Assert.False(arrow);
 		Assert.Equal(1165f, far.data.health);
 		Assert.Equal(1200f, near.data.health);
+
+		arrow = new GameObject("arrow");
+		arrow.AddComponent<SphereCollider>();
+		arrow.AddComponent<TeamHolder>().target = new GameObject("mark") { transform = { position = new Vector3(0f, 1f, -40f) } }.transform;
+		arrow.AddComponent<multiplearrowmovement>();
+		Simulation.Run(2f);
+		Assert.True(arrow.transform.position.z < -20f);
 	}
 }

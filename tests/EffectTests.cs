@@ -53,6 +53,7 @@ public class EffectTests
 		Assert.True(hoplite.data.Dead);
 		Assert.All(hoplite.GetComponent<RigidbodyHolder>().AllRigs, r => Assert.True(r.isKinematic));
 		Assert.Equal((2f, true), (hoplite.GetComponent<SinkOnDeath>().time, hoplite.GetComponent<SinkOnDeath>().scale));
+		Assert.Single(hoplite.GetComponents<SinkOnDeath>());
 		Simulation.Step();
 		Assert.Empty(hoplite.GetComponentsInChildren<Medusaeffect>());
 
@@ -111,6 +112,18 @@ public class EffectTests
 		Assert.False(Gravity(hoplite));
 		Assert.Equal((right, left, flee), (hoplite.holdingHandler.rightObject == null, hoplite.holdingHandler.leftObject == null, hoplite.fleesWithinThisManyMeters));
 		Assert.Equal(right || left ? 1f : 0f, hoplite.m_AttackDistance);
+	}
+
+	[Fact]
+	public void ChanceremoveWeaponsClosesInWhenTheRolledHandIsEmpty()
+	{
+		Unit hoplite = Lone("Hoplite");
+		hoplite.holdingHandler.LetGoOfWeapon(hoplite.holdingHandler.leftObject);
+		Host.SeedWhere(() => Host.Roll(2), chance => chance > 80f);
+		Host.Apply("Cyclopseffect", hoplite);
+		Simulation.Step();
+		Assert.Equal((1f, HoldingHandler.HandActivity.Idle), (hoplite.m_AttackDistance, hoplite.holdingHandler.leftHandActivity));
+		Assert.NotNull(hoplite.holdingHandler.rightObject);
 	}
 
 	[Fact]

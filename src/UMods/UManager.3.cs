@@ -656,7 +656,7 @@ namespace UMods
                 // text suffix appended to voice and death.
                 unit.footRef=((UnitBlueprint)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["blueprints"]["Artemis"]).footRef;
                 unit.vocalRef= ((UnitBlueprint)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["blueprints"]["Artemis"]).vocalRef + "(p=1.5)";
-                unit.deathRef= ((UnitBlueprint)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["blueprints"]["Artemis"]).deathRef + "(p=.1.5)";
+                unit.deathRef= ((UnitBlueprint)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["blueprints"]["Artemis"]).deathRef + "(p=1.5)";
                 unit.ArmLimitMultiplier = 1;
                 // Leg_Flag_Run goes in the right hand and MinoTaurGrab in the left.
                 unit.RightWeapon = (GameObject)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["weapons"]["Leg_Flag_Run"];
