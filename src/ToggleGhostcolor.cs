@@ -29,8 +29,8 @@ public class ToggleGhostcolor : MonoBehaviour
     {
         data = transform.root.GetComponentInChildren<DataHandler>();
         colorHandler = transform.root.GetComponentInChildren<UnitColorHandler>();
-        // The unit's own material at Start, which the far branch puts back.
         originalcolorHandler = colorHandler;
+        // The unit's own material at Start, which the far branch puts back.
         originalMaterial = transform.root.GetComponentInChildren<SkinnedMeshRenderer>().sharedMaterial;
         material1 = new Material(Shader.Find("Standard"));
         material1.SetColor("_Color", new Color(1f, 1f, 1f, 0.1f)); material1.SetFloat("_Mode", 3f);
