@@ -306,7 +306,7 @@ namespace UMods
 
             }
             #endregion
-            #region Valkyire Champ
+            #region Valkyrie Champ
             if (unit.Entity.UModName == UFunctions.ModNamify("Valkyrie Champion") && index == 1)
             {
                 // Scaling by zero clears the force, and the new curve's only key, at time 0, has
@@ -318,14 +318,12 @@ namespace UMods
             {
                 // GetComponentsInChildren returns a new array of the SpawnObject components on
                 // move and its active children; inactive children are skipped by default.
-                var thing = move.GetComponentsInChildren<SpawnObject>();
-                var length = thing.Length;
+                var spawners = move.GetComponentsInChildren<SpawnObject>();
                 // Destroy is deferred to the end of the frame, so removals inside the loop do not
                 // change the array being walked; an empty array just skips the loop.
-                for (int i = 0; i < length; i++)
+                for (int i = 0; i < spawners.Length; i++)
                 {
-                    var actualThing7 = thing[i];
-                    Object.Destroy(actualThing7);
+                    Object.Destroy(spawners[i]);
                 }
             }
             #endregion

@@ -51,8 +51,8 @@ namespace UMods
             UModLoader.UFunctions.CreateUnit("Poseidon's Trident", ((UModLoader.ULoader.VDic["blueprints"])["Jouster"] as Landfall.TABS.UnitBlueprint).Riders[0], (((((UModLoader.ULoader.MDic[UModLoader.UFunctions.AssemName()])["factions"]) as System.Collections.Generic.Dictionary<string, object>)["Mythological Units subunits"]) as Landfall.TABS.Faction));
             // A second hidden faction groups the unfinished units, which are created right after
             // it for the same lookup reason.
-            var another = UModLoader.UFunctions.CreateFaction("Mythological Units unfinished", null, null);
-            another.m_displayFaction = false;
+            var unfinishedFaction = UModLoader.UFunctions.CreateFaction("Mythological Units unfinished", null, null);
+            unfinishedFaction.m_displayFaction = false;
             UModLoader.UFunctions.CreateUnit("Test Plane", ((UModLoader.ULoader.VDic["blueprints"])["Chariot"] as Landfall.TABS.UnitBlueprint).Riders[0], (((((UModLoader.ULoader.MDic[UModLoader.UFunctions.AssemName()])["factions"]) as System.Collections.Generic.Dictionary<string, object>)["Mythological Units unfinished"]) as Landfall.TABS.Faction));
             UModLoader.UFunctions.CreateUnit("German Pilot", ((UModLoader.ULoader.VDic["blueprints"])["Jouster"] as Landfall.TABS.UnitBlueprint).Riders[0], (((((UModLoader.ULoader.MDic[UModLoader.UFunctions.AssemName()])["factions"]) as System.Collections.Generic.Dictionary<string, object>)["Mythological Units unfinished"]) as Landfall.TABS.Faction));
             UModLoader.UFunctions.CreateUnit("German Plane", ((UModLoader.ULoader.VDic["blueprints"])["Chariot"] as Landfall.TABS.UnitBlueprint).Riders[0], (((((UModLoader.ULoader.MDic[UModLoader.UFunctions.AssemName()])["factions"]) as System.Collections.Generic.Dictionary<string, object>)["Mythological Units unfinished"]) as Landfall.TABS.Faction));

@@ -32,14 +32,14 @@ namespace UMods
 
                 // Creates an empty holder and parents it to rig 0, then copies that rig's world
                 // rotation and position so the holder sits exactly on the rig.
-                GameObject kesha = new GameObject();
-                kesha.transform.localScale *= 1f;
-                kesha.transform.parent = unit.gameObject.GetComponentInChildren<RigidbodyHolder>().AllRigs[0].transform;
-                kesha.transform.rotation =unit.gameObject.GetComponentInChildren<RigidbodyHolder>().AllRigs[0].transform.rotation;
-                kesha.transform.position = new Vector3(unit.gameObject.GetComponentInChildren<RigidbodyHolder>().AllRigs[0].transform.position.x + 0, unit.gameObject.GetComponentInChildren<RigidbodyHolder>().AllRigs[0].transform.position.y + 0, unit.gameObject.GetComponentInChildren<RigidbodyHolder>().AllRigs[0].transform.position.z + 0);
+                GameObject medusaHead = new GameObject();
+                medusaHead.transform.localScale *= 1f;
+                medusaHead.transform.parent = unit.gameObject.GetComponentInChildren<RigidbodyHolder>().AllRigs[0].transform;
+                medusaHead.transform.rotation =unit.gameObject.GetComponentInChildren<RigidbodyHolder>().AllRigs[0].transform.rotation;
+                medusaHead.transform.position = new Vector3(unit.gameObject.GetComponentInChildren<RigidbodyHolder>().AllRigs[0].transform.position.x + 0, unit.gameObject.GetComponentInChildren<RigidbodyHolder>().AllRigs[0].transform.position.y + 0, unit.gameObject.GetComponentInChildren<RigidbodyHolder>().AllRigs[0].transform.position.z + 0);
                 // Loads the head model into the holder, passing 100 as the float argument and (0,
                 // -1.7, 0) as the second vector.
-                kesha.SetBundleObject(directory + "/heads/Medusa Head", 100f, new Vector3?(new Vector3(0f, 0f, 0f)), new Vector3?(new Vector3(0f, -1.7f, 0f)), "Medusa head");
+                medusaHead.SetBundleObject(directory + "/heads/Medusa Head", 100f, new Vector3?(new Vector3(0f, 0f, 0f)), new Vector3?(new Vector3(0f, -1.7f, 0f)), "Medusa head");
 
 
             }
@@ -50,17 +50,17 @@ namespace UMods
                 // disable every sphere and capsule collider and every skinned mesh on the unit.
                 unit.gameObject.GetComponentInChildren<EyeSpawner>().SetEyesVisable(false);
                 unit.gameObject.GetComponentInChildren<Unit>().neverStopRunning = true;
-                foreach (SphereCollider freethenipple in unit.GetComponentsInChildren<SphereCollider>())
+                foreach (SphereCollider sphereCollider in unit.GetComponentsInChildren<SphereCollider>())
                 {
-                    freethenipple.enabled = false;
+                    sphereCollider.enabled = false;
                 }
-                foreach (CapsuleCollider dori in unit.GetComponentsInChildren<CapsuleCollider>())
+                foreach (CapsuleCollider capsuleCollider in unit.GetComponentsInChildren<CapsuleCollider>())
                 {
-                    dori.enabled = false;
+                    capsuleCollider.enabled = false;
                 }
-                foreach (SkinnedMeshRenderer shimeji in unit.gameObject.GetComponent<Unit>().GetComponentsInChildren<SkinnedMeshRenderer>())
+                foreach (SkinnedMeshRenderer skinnedMesh in unit.gameObject.GetComponent<Unit>().GetComponentsInChildren<SkinnedMeshRenderer>())
                 {
-                    shimeji.enabled = false;
+                    skinnedMesh.enabled = false;
                 }
                 // Mount settings: the rider is never released, arm colliders are removed, and both
                 // joint strengths are multiplied by 5 (for example, 100 becomes 500). The unit is
@@ -101,7 +101,7 @@ namespace UMods
                 // FX_Fire_Embers_01, and starts their particle renderers disabled.
                 gameObject.transform.FindChildRecursive("fire before crash").GetComponentInChildren<ParticleSystemRenderer>().enabled = false;
                 gameObject.transform.FindChildRecursive("FX_Fire_Embers_01").GetComponentInChildren<ParticleSystemRenderer>().enabled = false;
-                var shith = gameObject.transform.FindChildRecursive("posforMount").gameObject;
+                var mountPosition = gameObject.transform.FindChildRecursive("posforMount").gameObject;
                 // The MountPos object is moved to the plane's position plus (-0.7, 5.5, 0) on
                 // world axes and then reparented to the plane. Because the parent setter keeps
                 // world position, the offset survives and the mount follows the plane from then
@@ -113,7 +113,7 @@ namespace UMods
             }
             #endregion
 
-            #region GeramnPilot
+            #region German Pilot
             if ((unit.Entity).UModName == UModLoader.UFunctions.ModNamify("German Pilot"))
             {
                 // Disables every collider in the unit's hierarchy. Because includeInactive is not
@@ -168,17 +168,17 @@ namespace UMods
                 // GameObject (1) through GameObject (8), each get a SpawnWaterExplosion. Each
                 // one's water field comes from its own pool GetObject call under the key
                 // Poseidon1.
-                var idiot = gameObject.SetBundleObject(directory + "/particlesmthology/watercloudfinal", 1.0f, new Vector3?(new Vector3(0f, 180f, 0f)), new Vector3?(new Vector3(0f, 0f, 0f)), "/weapons/dori");
-                idiot.transform.localScale *= 1f;
-                idiot.transform.FindChildRecursive("GameObject").gameObject.AddComponent<SpawnWaterExplosion>().water = UModLoader.UPool.MyPool.GetObject("Poseidon1");
-                idiot.transform.FindChildRecursive("GameObject (1)").gameObject.AddComponent<SpawnWaterExplosion>().water = UModLoader.UPool.MyPool.GetObject("Poseidon1");
-                idiot.transform.FindChildRecursive("GameObject (2)").gameObject.AddComponent<SpawnWaterExplosion>().water = UModLoader.UPool.MyPool.GetObject("Poseidon1");
-                idiot.transform.FindChildRecursive("GameObject (3)").gameObject.AddComponent<SpawnWaterExplosion>().water = UModLoader.UPool.MyPool.GetObject("Poseidon1");
-                idiot.transform.FindChildRecursive("GameObject (4)").gameObject.AddComponent<SpawnWaterExplosion>().water = UModLoader.UPool.MyPool.GetObject("Poseidon1");
-                idiot.transform.FindChildRecursive("GameObject (5)").gameObject.AddComponent<SpawnWaterExplosion>().water = UModLoader.UPool.MyPool.GetObject("Poseidon1");
-                idiot.transform.FindChildRecursive("GameObject (6)").gameObject.AddComponent<SpawnWaterExplosion>().water = UModLoader.UPool.MyPool.GetObject("Poseidon1");
-                idiot.transform.FindChildRecursive("GameObject (7)").gameObject.AddComponent<SpawnWaterExplosion>().water = UModLoader.UPool.MyPool.GetObject("Poseidon1");
-                idiot.transform.FindChildRecursive("GameObject (8)").gameObject.AddComponent<SpawnWaterExplosion>().water = UModLoader.UPool.MyPool.GetObject("Poseidon1");
+                var waterCloud = gameObject.SetBundleObject(directory + "/particlesmthology/watercloudfinal", 1.0f, new Vector3?(new Vector3(0f, 180f, 0f)), new Vector3?(new Vector3(0f, 0f, 0f)), "/weapons/dori");
+                waterCloud.transform.localScale *= 1f;
+                waterCloud.transform.FindChildRecursive("GameObject").gameObject.AddComponent<SpawnWaterExplosion>().water = UModLoader.UPool.MyPool.GetObject("Poseidon1");
+                waterCloud.transform.FindChildRecursive("GameObject (1)").gameObject.AddComponent<SpawnWaterExplosion>().water = UModLoader.UPool.MyPool.GetObject("Poseidon1");
+                waterCloud.transform.FindChildRecursive("GameObject (2)").gameObject.AddComponent<SpawnWaterExplosion>().water = UModLoader.UPool.MyPool.GetObject("Poseidon1");
+                waterCloud.transform.FindChildRecursive("GameObject (3)").gameObject.AddComponent<SpawnWaterExplosion>().water = UModLoader.UPool.MyPool.GetObject("Poseidon1");
+                waterCloud.transform.FindChildRecursive("GameObject (4)").gameObject.AddComponent<SpawnWaterExplosion>().water = UModLoader.UPool.MyPool.GetObject("Poseidon1");
+                waterCloud.transform.FindChildRecursive("GameObject (5)").gameObject.AddComponent<SpawnWaterExplosion>().water = UModLoader.UPool.MyPool.GetObject("Poseidon1");
+                waterCloud.transform.FindChildRecursive("GameObject (6)").gameObject.AddComponent<SpawnWaterExplosion>().water = UModLoader.UPool.MyPool.GetObject("Poseidon1");
+                waterCloud.transform.FindChildRecursive("GameObject (7)").gameObject.AddComponent<SpawnWaterExplosion>().water = UModLoader.UPool.MyPool.GetObject("Poseidon1");
+                waterCloud.transform.FindChildRecursive("GameObject (8)").gameObject.AddComponent<SpawnWaterExplosion>().water = UModLoader.UPool.MyPool.GetObject("Poseidon1");
 
                 unit.data.healthHandler.AddDieAction(delegate
                 {
@@ -201,9 +201,9 @@ namespace UMods
             {
                 // Makes the unit invisible by disabling its skinned meshes and eyes, sets its
                 // gravity value to 100, and adds a KillAfterSeconds with seconds set to 15.
-                foreach (SkinnedMeshRenderer shimeji in unit.gameObject.GetComponent<Unit>().GetComponentsInChildren<SkinnedMeshRenderer>())
+                foreach (SkinnedMeshRenderer skinnedMesh in unit.gameObject.GetComponent<Unit>().GetComponentsInChildren<SkinnedMeshRenderer>())
                 {
-                    shimeji.enabled = false;
+                    skinnedMesh.enabled = false;
                 }
                 unit.gameObject.GetComponentInChildren<GravityHandler>().gravityData.gravity = 100f;
                 unit.gameObject.GetComponentInChildren<EyeSpawner>().SetEyesVisable(false);
@@ -214,9 +214,9 @@ namespace UMods
             // second vector (0, 0.2, 0), which a die action destroys.
             if ((unit.Entity).UModName == UModLoader.UFunctions.ModNamify("Poseidon's Water"))
             {
-                foreach (SkinnedMeshRenderer shimeji in unit.gameObject.GetComponent<Unit>().GetComponentsInChildren<SkinnedMeshRenderer>())
+                foreach (SkinnedMeshRenderer skinnedMesh in unit.gameObject.GetComponent<Unit>().GetComponentsInChildren<SkinnedMeshRenderer>())
                 {
-                    shimeji.enabled = false;
+                    skinnedMesh.enabled = false;
                 }
                 unit.gameObject.GetComponentInChildren<GravityHandler>().gravityData.gravity = 100f;
                 unit.gameObject.GetComponentInChildren<EyeSpawner>().SetEyesVisable(false);
@@ -296,9 +296,9 @@ namespace UMods
                 unit.gameObject.GetComponentInChildren<RigidbodyHolder>().randomizeRigidbodySizes = false;
                 unit.gameObject.GetComponentInChildren<EyeSpawner>().SetEyesVisable(false);
                 unit.targetingPriorityMultiplier = 0f;
-                foreach (SkinnedMeshRenderer shimeji in unit.GetComponent<Unit>().GetComponentsInChildren<SkinnedMeshRenderer>())
+                foreach (SkinnedMeshRenderer skinnedMesh in unit.GetComponent<Unit>().GetComponentsInChildren<SkinnedMeshRenderer>())
                 {
-                    shimeji.enabled = false;
+                    skinnedMesh.enabled = false;
                 }
 
                 // The holder is parented to rig 1 first and then given that rig's world rotation
@@ -318,9 +318,9 @@ namespace UMods
                 });
 
                 // Every rigidbody on the unit gets a mass of 0.69, whatever its previous mass was.
-                foreach (Rigidbody shimeji in unit.GetComponent<Unit>().GetComponentsInChildren<Rigidbody>())
+                foreach (Rigidbody rig in unit.GetComponent<Unit>().GetComponentsInChildren<Rigidbody>())
                 {
-                    shimeji.mass = .69f;
+                    rig.mass = .69f;
                 }
             }
             #endregion
@@ -331,9 +331,9 @@ namespace UMods
             if ((unit.Entity).UModName == UModLoader.UFunctions.ModNamify("Arrow1"))
             {
 
-                foreach (SkinnedMeshRenderer shimeji in unit.gameObject.GetComponent<Unit>().GetComponentsInChildren<SkinnedMeshRenderer>())
+                foreach (SkinnedMeshRenderer skinnedMesh in unit.gameObject.GetComponent<Unit>().GetComponentsInChildren<SkinnedMeshRenderer>())
                 {
-                    shimeji.enabled = false;
+                    skinnedMesh.enabled = false;
 
                 }
                 unit.gameObject.GetComponentInChildren<GravityHandler>().gravityData.gravity = 100f;
@@ -344,9 +344,9 @@ namespace UMods
             if ((unit.Entity).UModName == UModLoader.UFunctions.ModNamify("Arrow2"))
             {
 
-                foreach (SkinnedMeshRenderer shimeji in unit.gameObject.GetComponent<Unit>().GetComponentsInChildren<SkinnedMeshRenderer>())
+                foreach (SkinnedMeshRenderer skinnedMesh in unit.gameObject.GetComponent<Unit>().GetComponentsInChildren<SkinnedMeshRenderer>())
                 {
-                    shimeji.enabled = false;
+                    skinnedMesh.enabled = false;
 
                 }
                 unit.gameObject.GetComponentInChildren<GravityHandler>().gravityData.gravity = 100f;
@@ -357,9 +357,9 @@ namespace UMods
             if ((unit.Entity).UModName == UModLoader.UFunctions.ModNamify("Arrow3"))
             {
 
-                foreach (SkinnedMeshRenderer shimeji in unit.gameObject.GetComponent<Unit>().GetComponentsInChildren<SkinnedMeshRenderer>())
+                foreach (SkinnedMeshRenderer skinnedMesh in unit.gameObject.GetComponent<Unit>().GetComponentsInChildren<SkinnedMeshRenderer>())
                 {
-                    shimeji.enabled = false;
+                    skinnedMesh.enabled = false;
 
                 }
                 unit.gameObject.GetComponentInChildren<GravityHandler>().gravityData.gravity = 100f;
@@ -370,9 +370,9 @@ namespace UMods
             if ((unit.Entity).UModName == UModLoader.UFunctions.ModNamify("Arrow4"))
             {
 
-                foreach (SkinnedMeshRenderer shimeji in unit.gameObject.GetComponent<Unit>().GetComponentsInChildren<SkinnedMeshRenderer>())
+                foreach (SkinnedMeshRenderer skinnedMesh in unit.gameObject.GetComponent<Unit>().GetComponentsInChildren<SkinnedMeshRenderer>())
                 {
-                    shimeji.enabled = false;
+                    skinnedMesh.enabled = false;
 
                 }
                 unit.gameObject.GetComponentInChildren<GravityHandler>().gravityData.gravity = 100f;
@@ -481,7 +481,7 @@ namespace UMods
                 unit.gameObject.AddComponent<KillAfterSeconds>().seconds = 20;
                 unit.gameObject.GetComponentInChildren<KillAfterSeconds>().destroyRoot = true;
                 // This list has 26 entries, so each draw below yields an index from 0 to 25.
-                List<int> valkweapons = new List<int>
+                List<int> lichWeapons = new List<int>
                 {
                     4,	
                     21,
@@ -514,8 +514,8 @@ namespace UMods
                 // right and left weapons are drawn independently, so both hands can end up with
                 // the same weapon. scaleWeapons is turned on as well.
                 unit.unitBlueprint.sizeMultiplier = UnityEngine.Random.Range(1f, 2f);
-                unit.unitBlueprint.RightWeapon = LandfallUnitDatabase.GetDatabase().Weapons[valkweapons[UnityEngine.Random.Range(0, valkweapons.Count)]];
-                unit.unitBlueprint.LeftWeapon = LandfallUnitDatabase.GetDatabase().Weapons[valkweapons[UnityEngine.Random.Range(0, valkweapons.Count)]];
+                unit.unitBlueprint.RightWeapon = LandfallUnitDatabase.GetDatabase().Weapons[lichWeapons[UnityEngine.Random.Range(0, lichWeapons.Count)]];
+                unit.unitBlueprint.LeftWeapon = LandfallUnitDatabase.GetDatabase().Weapons[lichWeapons[UnityEngine.Random.Range(0, lichWeapons.Count)]];
                 unit.unitBlueprint.scaleWeapons = true;
 
             }

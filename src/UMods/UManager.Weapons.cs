@@ -130,23 +130,23 @@ namespace UMods
 
                 // A second stick and StickPosition pair is added with exactly the same settings as
                 // the first, so the weapon ends up carrying two of each.
-                MeleeWeaponStick meleeWeaponStickasd = weapon.AddComponent<MeleeWeaponStick>();
-                meleeWeaponStickasd.breakForce = 20000f;
+                MeleeWeaponStick secondMeleeWeaponStick = weapon.AddComponent<MeleeWeaponStick>();
+                secondMeleeWeaponStick.breakForce = 20000f;
 
-                meleeWeaponStickasd.joint = ((GameObject)ULoader.VDic["weapons"]["Spear_Vlad"]).GetComponent<MeleeWeaponStick>().joint;
-                meleeWeaponStickasd.stickEvent = ((GameObject)ULoader.VDic["weapons"]["Spear_Vlad"]).GetComponent<MeleeWeaponStick>().stickEvent;
-                meleeWeaponStickasd.otherRigidbody = ((GameObject)ULoader.VDic["weapons"]["Spear_Vlad"]).GetComponent<MeleeWeaponStick>().otherRigidbody;
-                meleeWeaponStickasd.downwardsForceOnStuckRig = ((GameObject)ULoader.VDic["weapons"]["Spear_Vlad"]).GetComponent<MeleeWeaponStick>().downwardsForceOnStuckRig;
-                meleeWeaponStickasd.fixPositionAmount = ((GameObject)ULoader.VDic["weapons"]["Spear_Vlad"]).GetComponent<MeleeWeaponStick>().fixPositionAmount;
-                meleeWeaponStickasd.hardStick = true;
-                meleeWeaponStickasd.onlyOtherTeam = true;
-                meleeWeaponStickasd.time = 10;
-                meleeWeaponStickasd.walkBackwardsWhenStuck = false;
-                meleeWeaponStickasd.enabled = true;
-                StickPosition stickPositionasdd = weapon.AddComponent<StickPosition>();
-                stickPositionasdd.enabled = true;
-                stickPositionasdd.lockRotation = true;
-                stickPositionasdd.radius = 20f;
+                secondMeleeWeaponStick.joint = ((GameObject)ULoader.VDic["weapons"]["Spear_Vlad"]).GetComponent<MeleeWeaponStick>().joint;
+                secondMeleeWeaponStick.stickEvent = ((GameObject)ULoader.VDic["weapons"]["Spear_Vlad"]).GetComponent<MeleeWeaponStick>().stickEvent;
+                secondMeleeWeaponStick.otherRigidbody = ((GameObject)ULoader.VDic["weapons"]["Spear_Vlad"]).GetComponent<MeleeWeaponStick>().otherRigidbody;
+                secondMeleeWeaponStick.downwardsForceOnStuckRig = ((GameObject)ULoader.VDic["weapons"]["Spear_Vlad"]).GetComponent<MeleeWeaponStick>().downwardsForceOnStuckRig;
+                secondMeleeWeaponStick.fixPositionAmount = ((GameObject)ULoader.VDic["weapons"]["Spear_Vlad"]).GetComponent<MeleeWeaponStick>().fixPositionAmount;
+                secondMeleeWeaponStick.hardStick = true;
+                secondMeleeWeaponStick.onlyOtherTeam = true;
+                secondMeleeWeaponStick.time = 10;
+                secondMeleeWeaponStick.walkBackwardsWhenStuck = false;
+                secondMeleeWeaponStick.enabled = true;
+                StickPosition secondStickPosition = weapon.AddComponent<StickPosition>();
+                secondStickPosition.enabled = true;
+                secondStickPosition.lockRotation = true;
+                secondStickPosition.radius = 20f;
             }
 
 
@@ -446,11 +446,11 @@ namespace UMods
                 stickPosition.enabled = true;
                 stickPosition.lockRotation = true;
                 stickPosition.radius = 20f;
-                // firegoe is taken from UPool.MyPool and given its model through SetBundleObject
-                // before the spawner below is pointed at it.
-                var firegoe = UPool.MyPool.GetObject("EternalFlameexp");
-                firegoe.transform.localScale *= 1f;
-                PinaCollada.SetBundleObject(firegoe, directory + "/particlesmthology/fire boom", 1f, new Vector3(0, 0, 0), new Vector3(0, 0, 0), $"/guns/ClaymoreAP");
+                // eternalFlameExplosion is taken from UPool.MyPool and given its model through
+                // SetBundleObject before the spawner below is pointed at it.
+                var eternalFlameExplosion = UPool.MyPool.GetObject("EternalFlameexp");
+                eternalFlameExplosion.transform.localScale *= 1f;
+                PinaCollada.SetBundleObject(eternalFlameExplosion, directory + "/particlesmthology/fire boom", 1f, new Vector3(0, 0, 0), new Vector3(0, 0, 0), $"/guns/ClaymoreAP");
                 // Impact force drops to a fifth of the base value, for example 50 becomes 10.
                 weapon.GetComponentInChildren<CollisionWeapon>().onImpactForce *= 0.2f;
                 weapon.GetComponentInChildren<CollisionWeapon>().cooldown = 1;
@@ -460,7 +460,7 @@ namespace UMods
                 // the root before the children, so the three lines below reach this spawner unless
                 // the root already had one.
                 weapon.AddComponent<MeleeWeaponSpawn>().cd = 0.1f;
-                weapon.GetComponentInChildren<MeleeWeaponSpawn>().objectToSpawn = firegoe;
+                weapon.GetComponentInChildren<MeleeWeaponSpawn>().objectToSpawn = eternalFlameExplosion;
                 weapon.GetComponentInChildren<MeleeWeaponSpawn>().pos = MeleeWeaponSpawn.Pos.Weapon;
                 weapon.GetComponentInChildren<MeleeWeaponSpawn>().rot = MeleeWeaponSpawn.Rot.Null;
                 unit.data.healthHandler.AddDieAction(() => {
