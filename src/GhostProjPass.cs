@@ -18,9 +18,6 @@ public class GhostProjPass : ProjectileSurfaceEffect
         {
             return false;
         }
-        MoveTransform component = projectile.GetComponent<MoveTransform>();
-        TeamHolder component2 = projectile.GetComponent<TeamHolder>();
-
         projectile.GetComponent<ProjectileHit>().canHitOrgUnit = true;
         projectile.GetComponent<RaycastTrail>().ignoredFrames = 1;
         return true;

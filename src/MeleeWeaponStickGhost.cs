@@ -15,23 +15,22 @@ public class MeleeWeaponStickGhost : CollisionWeaponEffect
 
     public override void DoEffect(Transform hitTransform, Collision collision)
     {
-        HoldingHandler componentInChildren = hitTransform.transform.root.GetComponentInChildren<HoldingHandler>();
-        if (componentInChildren != null)
+        HoldingHandler holdingHandler = hitTransform.transform.root.GetComponentInChildren<HoldingHandler>();
+        if (holdingHandler != null)
         {
-            Unit componentInParent = componentInChildren.GetComponentInParent<Unit>();
+            Unit hitUnit = holdingHandler.GetComponentInParent<Unit>();
             // connectedData links the weapon to its wielder's team; with no wielder, no Unit or no
             // Weapon found, the hit does nothing.
-            if (componentInParent && weapon && weapon.connectedData && componentInParent.Team != weapon.connectedData.team)
+            if (hitUnit && weapon && weapon.connectedData && hitUnit.Team != weapon.connectedData.team)
             {
-                DataHandler componentInParent2 = collision.gameObject.GetComponentInParent<DataHandler>();
 
 
-                gameObject.transform.parent = componentInChildren.GetComponentInParent<Unit>().gameObject.transform;
+                gameObject.transform.parent = hitUnit.gameObject.transform;
 
                 // This runs after the reparenting, so transform.root here is the root above the
                 // struck unit, not the root of the weapon's former holder.
-                base.gameObject.transform.root.GetComponent<Unit>().data.maxHealth = componentInChildren.GetComponentInParent<Unit>().data.maxHealth;
-                base.gameObject.transform.root.GetComponent<Unit>().data.health = componentInChildren.GetComponentInParent<Unit>().data.health;
+                base.gameObject.transform.root.GetComponent<Unit>().data.maxHealth = hitUnit.data.maxHealth;
+                base.gameObject.transform.root.GetComponent<Unit>().data.health = hitUnit.data.health;
 
 
             }

@@ -18,8 +18,6 @@ public class PlaneProjPass : ProjectileSurfaceEffect
         {
             return false;
         }
-        MoveTransform component1 = projectile.GetComponent<MoveTransform>();
-        TeamHolder component2 = projectile.GetComponent<TeamHolder>();
         // Exact name match only; any other projectile still returns true but keeps its trail
         // settings.
         if(projectile.name == "Gun Plane")

@@ -48,17 +48,17 @@ public class RocketMovement : MonoBehaviour
 		}
 		// Speed scales with how well the nose points at the target: 1 - angle/180, clamped to
 		// 0.3..1. At 90 degrees off it moves at half speed, and even facing away it keeps 30%.
-		float num = Mathf.Clamp(1f - Vector3.Angle(transform.forward, this.targetPos - transform.position) / 180f, 0.3f, 1f);
-		Quaternion b = Quaternion.LookRotation(this.targetPos - transform.position);
-		transform.rotation = Quaternion.Lerp(transform.rotation, b, this.rotSpeed * Time.deltaTime);
-		transform.position += transform.forward * this.speed * num * this.forceCurve.Evaluate(this.counter) * Time.deltaTime;
+		float speedFactor = Mathf.Clamp(1f - Vector3.Angle(transform.forward, this.targetPos - transform.position) / 180f, 0.3f, 1f);
+		Quaternion lookRotation = Quaternion.LookRotation(this.targetPos - transform.position);
+		transform.rotation = Quaternion.Lerp(transform.rotation, lookRotation, this.rotSpeed * Time.deltaTime);
+		transform.position += transform.forward * this.speed * speedFactor * this.forceCurve.Evaluate(this.counter) * Time.deltaTime;
 	}
 
 	private void OnTriggerEnter(Collider col)
 	{
-		Unit component = col.transform.root.GetComponent<Unit>();
-		TeamHolder component2 = col.GetComponent<TeamHolder>();
-		if ((teamHolder && ((component && component.data.team == teamHolder.team) || (component2 && component2.team == teamHolder.team))) || done)
+		Unit hitUnit = col.transform.root.GetComponent<Unit>();
+		TeamHolder hitTeamHolder = col.GetComponent<TeamHolder>();
+		if ((teamHolder && ((hitUnit && hitUnit.data.team == teamHolder.team) || (hitTeamHolder && hitTeamHolder.team == teamHolder.team))) || done)
 		{
 			return;
 		}

@@ -55,18 +55,18 @@ public class multiplearrowmovement : MonoBehaviour
 		{
 			this.targetPos = this.thisTarget.position;
 		}
-		float num = Mathf.Clamp(1f - Vector3.Angle(base.transform.forward, this.targetPos - base.transform.position) / 180f, 0.3f, 1f);
-		Quaternion b = Quaternion.LookRotation(this.targetPos - base.transform.position);
+		float speedFactor = Mathf.Clamp(1f - Vector3.Angle(base.transform.forward, this.targetPos - base.transform.position) / 180f, 0.3f, 1f);
+		Quaternion lookRotation = Quaternion.LookRotation(this.targetPos - base.transform.position);
 		// The lerp factor is rotSpeed times the frame time, about 0.07 at 4.5 and 60 frames per
 		// second. The heading therefore closes a fixed fraction of the remaining gap each frame.
-		base.transform.rotation = Quaternion.Lerp(base.transform.rotation, b, this.rotSpeed * Time.deltaTime);
-		base.transform.position += base.transform.forward * this.speed * num * this.forceCurve.Evaluate(this.counter) * Time.deltaTime;
+		base.transform.rotation = Quaternion.Lerp(base.transform.rotation, lookRotation, this.rotSpeed * Time.deltaTime);
+		base.transform.position += base.transform.forward * this.speed * speedFactor * this.forceCurve.Evaluate(this.counter) * Time.deltaTime;
 	}
 	private void OnTriggerEnter(Collider col)
 	{
-		Unit component = col.transform.root.GetComponent<Unit>();
-		TeamHolder component2 = col.GetComponent<TeamHolder>();
-		if ((this.teamHolder && ((component && component.data.team == this.teamHolder.team) || (component2 && component2.team == this.teamHolder.team))) || this.done)
+		Unit hitUnit = col.transform.root.GetComponent<Unit>();
+		TeamHolder hitTeamHolder = col.GetComponent<TeamHolder>();
+		if ((this.teamHolder && ((hitUnit && hitUnit.data.team == this.teamHolder.team) || (hitTeamHolder && hitTeamHolder.team == this.teamHolder.team))) || this.done)
 		{
 			return;
 		}
@@ -87,10 +87,10 @@ public class multiplearrowmovement : MonoBehaviour
 			Rigidbody attachedRigidbody = collider.attachedRigidbody;
 			if (attachedRigidbody)
 			{
-				Unit component = attachedRigidbody.transform.root.GetComponent<Unit>();
-				if (component != null)
+				Unit unit = attachedRigidbody.transform.root.GetComponent<Unit>();
+				if (unit != null)
 				{
-					list.Insert(0, component);
+					list.Insert(0, unit);
 				}
 			}
 		}
@@ -100,14 +100,14 @@ public class multiplearrowmovement : MonoBehaviour
 	{
 		// Returns null for an empty list; on a tie, the strict comparison keeps the earlier list
 		// entry.
-		float num = 100000f;
+		float closestDistance = 100000f;
 		Unit result = null;
 		for (int i = 0; i < unitList.Count; i++)
 		{
-			float num2 = Vector3.Distance(unitList[i].transform.position, pos);
-			if (num2 < num)
+			float distance = Vector3.Distance(unitList[i].transform.position, pos);
+			if (distance < closestDistance)
 			{
-				num = num2;
+				closestDistance = distance;
 				result = unitList[i];
 			}
 		}

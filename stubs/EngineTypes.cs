@@ -280,12 +280,7 @@ namespace UnityEngine
 	public class CapsuleCollider : Collider { }
 	public class MeshCollider : Collider { }
 
-	public class Collision
-	{
-		public GameObject gameObject;
-		public Transform transform => gameObject.transform;
-		public Collision(GameObject gameObject) { this.gameObject = gameObject; }
-	}
+	public class Collision { }
 
 	public static class Physics
 	{

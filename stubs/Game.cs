@@ -488,7 +488,7 @@ public class MeleeWeapon : Weapon
 		Rigidbody rig = target.GetComponentsInChildren<Rigidbody>().OrderBy(r => Vector3.Distance(r.position, transform.position)).First();
 		foreach (CollisionWeapon hit in GetComponentsInChildren<CollisionWeapon>())
 			if (!(hit.ignoreTeamMates && target.Team == connectedData.team)) target.data.healthHandler.TakeDamage(hit.damage, transform.forward);
-		foreach (CollisionWeaponEffect effect in GetComponentsInChildren<CollisionWeaponEffect>()) effect.DoEffect(rig.transform, new Collision(rig.gameObject));
+		foreach (CollisionWeaponEffect effect in GetComponentsInChildren<CollisionWeaponEffect>()) effect.DoEffect(rig.transform, new Collision());
 		foreach (MeleeWeaponAddEffect add in GetComponentsInChildren<MeleeWeaponAddEffect>()) Effects.Apply(add.EffectPrefab, target);
 		foreach (MeleeWeaponSpawn spawn in GetComponentsInChildren<MeleeWeaponSpawn>())
 			if (spawn.objectToSpawn) Effects.SetTeam(Instantiate(spawn.objectToSpawn, spawn.pos == MeleeWeaponSpawn.Pos.Weapon ? transform.position : rig.position, transform.rotation), connectedData.team);

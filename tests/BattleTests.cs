@@ -102,7 +102,7 @@ public class BattleTests
 	{
 		Unit ghost = Host.Spawn("Ghost");
 		GameObject weapon = ghost.holdingHandler.rightObject;
-		weapon.GetComponent<MeleeWeaponStickGhost>().DoEffect(new GameObject("rock").transform, new Collision(new GameObject("rock")));
+		weapon.GetComponent<MeleeWeaponStickGhost>().DoEffect(new GameObject("rock").transform, new Collision());
 		Assert.Same(ghost.transform, weapon.transform.parent);
 
 		Unit hoplite = Host.Enemy("Hoplite", 1f);
