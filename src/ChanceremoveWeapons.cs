@@ -83,7 +83,7 @@ public class ChanceremoveWeapons : UnitEffectBase {
         // 0.35; at speed 1 that lasts 0.35 seconds, and at speed 1.5 about 0.23 seconds.
         currentTime += Time.deltaTime * speed;
         currentColorValue = Mathf.Lerp(currentColorValue, colorCurve.Evaluate(currentTime), Time.deltaTime * 5f);
-        if ((bool)colorHandler && currentTime < 0.35f) {
+        if (colorHandler && currentTime < 0.35f) {
             color.color = gradient.Evaluate(currentTime);
             colorHandler.SetColor(color, colorCurve.Evaluate(currentTime));
         }
@@ -91,7 +91,6 @@ public class ChanceremoveWeapons : UnitEffectBase {
 
     //stuns the weapon and may force him to flee/drops something
     private IEnumerator DoStun() {
-        // --- Application immédiate des forces / dégâts ---
         mainRig.AddForceAtPosition(transform.forward * force + Vector3.up * forceUp,
                                    mainRig.position + Random.insideUnitSphere * 0.3f,
                                    ForceMode.Impulse);
@@ -103,16 +102,13 @@ public class ChanceremoveWeapons : UnitEffectBase {
 
         health.TakeDamage(damage, transform.forward);
 
-        // --- Délai avant action sur l'unité ---
         yield return new WaitForSeconds(stunDelay);
 
-        // --- Bloque l'attraction au sol ---
         health.GetComponent<GravityHandler>().enabled = false;
 
         var unit = transform.root.GetComponent<Unit>();
         var holding = unit.holdingHandler;
 
-        // --- Chances et garde sur la santé ---
         float chance = Random.Range(0f, 100f);
         float hp = unit.data.health;
 
@@ -129,14 +125,14 @@ public class ChanceremoveWeapons : UnitEffectBase {
         // 60 up to 80 drops everything and sets flee range to 2, above 80 drops the left weapon,
         // and above 30 up to 60 drops nothing; for example, a roll of 72 takes the middle branch.
         if (chance <= 30f) {
-            // Déposer droite
+            // Drop the right weapon
             if (unit.WeaponHandler.rightWeapon) holding.LetGoOfWeapon(unit.WeaponHandler.rightWeapon.gameObject);
             holding.rightHandActivity = HoldingHandler.HandActivity.Idle;
             SetDistancesToClose();
         }
 
         if (chance <= 80f && chance > 60f) {
-            // Tout lâcher
+            // Drop everything
             holding.LetGoOfAll();
             holding.rightHandActivity = HoldingHandler.HandActivity.Idle;
             holding.leftHandActivity = HoldingHandler.HandActivity.Idle;
@@ -145,7 +141,7 @@ public class ChanceremoveWeapons : UnitEffectBase {
         }
 
         if (chance <= 100f && chance > 80f) {
-            // Déposer gauche
+            // Drop the left weapon
             if (unit.WeaponHandler.leftWeapon) holding.LetGoOfWeapon(unit.WeaponHandler.leftWeapon.gameObject);
             holding.leftHandActivity = HoldingHandler.HandActivity.Idle;
             SetDistancesToClose();

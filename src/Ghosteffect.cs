@@ -46,7 +46,7 @@ public class Ghosteffect : UnitEffectBase
 
     public override void DoEffect()
     {
-        #region Radomizing
+        #region Randomizing
         // Each value is rolled separately; a stunTime of 0.5 becomes 0.425 to 0.75 seconds.
         speed *= Random.Range(0.85f, 1.5f);
         stunTime *= Random.Range(0.85f, 1.5f);

@@ -85,7 +85,7 @@ public class TogglePlaneCurve : MonoBehaviour
         // This is a reference comparison: once either branch assigns a new curve, this class never
         // restores the original, so the timer only holds back the first switch; with 0.1 and a
         // 0.02 step that is five steps.
-        if ((object)wings.flightCurve == (object)originalflightcurve && enabledTime_Current < enabledTime_Max)
+        if (wings.flightCurve == originalflightcurve && enabledTime_Current < enabledTime_Max)
         {
             enabledTime_Current += Time.fixedDeltaTime;
         }

@@ -82,7 +82,7 @@ public class WaterPull : UnitEffectBase
 	{
 		currentTime += Time.deltaTime * speed;
 		currentColorValue = Mathf.Lerp(currentColorValue, colorCurve.Evaluate(currentTime), Time.deltaTime * 5f);
-		if ((bool)colorHandler && !(currentTime >= 0.35f))
+		if (colorHandler && currentTime < 0.35f)
 		{
 			color.color = gradient.Evaluate(currentTime);
 			colorHandler.SetColor(color, colorCurve.Evaluate(currentTime));

@@ -126,7 +126,7 @@ public class ZeusStun : UnitEffectBase
 	{
 		currentTime += Time.deltaTime * speed;
 		currentColorValue = Mathf.Lerp(currentColorValue, colorCurve.Evaluate(currentTime), Time.deltaTime * 5f);
-		if ((bool)colorHandler && !(currentTime >= 0.35f))
+		if (colorHandler && currentTime < 0.35f)
 		{
 			color.color = gradient.Evaluate(currentTime);
 			colorHandler.SetColor(color, colorCurve.Evaluate(currentTime));
