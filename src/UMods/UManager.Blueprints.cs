@@ -45,30 +45,30 @@ namespace UMods
                 // Each entry is read by exact key from the 'clothes' category; the whole array is
                 // built before assignment, so one bad key leaves m_props as it was.
                 unit.m_props = new GameObject[5]{
-                    (GameObject)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["clothes"]["LabCoat001"],
-                    (GameObject)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["clothes"]["Ancient_Helmet001"],
-                    (GameObject)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["clothes"]["BulletProofVest003"],
-                    (GameObject)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["clothes"]["VigilantePants001"],
-                    (GameObject)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["clothes"]["VigilanteBoots001"]
+                    (GameObject)ULoader.VDic["clothes"]["LabCoat001"],
+                    (GameObject)ULoader.VDic["clothes"]["Ancient_Helmet001"],
+                    (GameObject)ULoader.VDic["clothes"]["BulletProofVest003"],
+                    (GameObject)ULoader.VDic["clothes"]["VigilantePants001"],
+                    (GameObject)ULoader.VDic["clothes"]["VigilanteBoots001"]
                 };
                 // The Humanoid body from the 'bases' category; the two planes and Dark Necromancer
                 // use the Stiffy base instead.
-                unit.UnitBase = (GameObject)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["bases"]["Humanoid"];
+                unit.UnitBase = (GameObject)ULoader.VDic["bases"]["Humanoid"];
                 unit.movementSpeedMuiltiplier = 1f;
                 // Footstep, voice and death references are all copied from the Hoplite blueprint
                 // in VDic, which is looked up once per field. Changing the source unit means
                 // editing all three lines together so the sounds stay from one set.
-                unit.footRef=((UnitBlueprint)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["blueprints"]["Hoplite"]).footRef;
+                unit.footRef=((UnitBlueprint)ULoader.VDic["blueprints"]["Hoplite"]).footRef;
                 // The voice and death strings get the text '(p=1)' appended. Other branches append
                 // the same pattern with other numbers, for example '(p=0)' on the winged helper
                 // units, '(p=0.8)' on Poseidon and '(p=1.2)' on Apollo; some branches append
                 // nothing.
-                unit.vocalRef= ((UnitBlueprint)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["blueprints"]["Hoplite"]).vocalRef+"(p=1)";
-                unit.deathRef= ((UnitBlueprint)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["blueprints"]["Hoplite"]).deathRef+"(p=1)";
+                unit.vocalRef= ((UnitBlueprint)ULoader.VDic["blueprints"]["Hoplite"]).vocalRef+"(p=1)";
+                unit.deathRef= ((UnitBlueprint)ULoader.VDic["blueprints"]["Hoplite"]).deathRef+"(p=1)";
                 unit.ArmLimitMultiplier = 1;
                 // The Luger from the 'weapons' category goes in the right hand, and the next line
                 // clears the left hand so no weapon left over from the blueprint remains there.
-                unit.RightWeapon = (GameObject)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["weapons"]["Luger"];
+                unit.RightWeapon = (GameObject)ULoader.VDic["weapons"]["Luger"];
                 unit.LeftWeapon = null;
                 // A null child array gives the pilot no extra ability objects, unlike the German
                 // Plane that carries it.
@@ -84,7 +84,7 @@ namespace UMods
                 unit.UnitCost = 500;
                 // Only the icon sprite is borrowed from the Cupid blueprint; the rest of this
                 // unit's Entity is left as it was.
-                unit.Entity.SpriteIcon = ((UnitBlueprint)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["blueprints"]["Cupid"]).Entity.SpriteIcon;
+                unit.Entity.SpriteIcon = ((UnitBlueprint)ULoader.VDic["blueprints"]["Cupid"]).Entity.SpriteIcon;
             }
             // The plane reads the German Pilot blueprint from MDic for its rider, so that entry
             // must exist when this branch runs, whether or not the pilot branch above has already
@@ -97,7 +97,7 @@ namespace UMods
                 unit.m_props = null;
                 // The Stiffy base from the 'bases' category, shared with Test Plane and Dark
                 // Necromancer.
-                unit.UnitBase = (GameObject)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["bases"]["Stiffy"];
+                unit.UnitBase = (GameObject)ULoader.VDic["bases"]["Stiffy"];
                 // This 25.25 speed multiplier is the highest set anywhere in this method. Test
                 // Plane below uses the same layout with 5.25, a right-hand weapon and no rider, so
                 // those are the only differences between the two.
@@ -109,9 +109,9 @@ namespace UMods
                 unit.balanceMultiplier = 1000000;
                 unit.massMultiplier = 10;
                 unit.turnSpeed = 50;
-                unit.footRef = ((UnitBlueprint)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["blueprints"]["Hoplite"]).footRef;
-                unit.vocalRef = ((UnitBlueprint)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["blueprints"]["Hoplite"]).vocalRef + "(p=0)";
-                unit.deathRef = ((UnitBlueprint)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["blueprints"]["Hoplite"]).deathRef + "(p=0)";
+                unit.footRef = ((UnitBlueprint)ULoader.VDic["blueprints"]["Hoplite"]).footRef;
+                unit.vocalRef = ((UnitBlueprint)ULoader.VDic["blueprints"]["Hoplite"]).vocalRef + "(p=0)";
+                unit.deathRef = ((UnitBlueprint)ULoader.VDic["blueprints"]["Hoplite"]).deathRef + "(p=0)";
                 unit.ArmLimitMultiplier = 1;
                 // Both hand slots are cleared, so the plane's attached items are only the two
                 // child objects below and its rider.
@@ -122,21 +122,20 @@ namespace UMods
                 // adding to it.
                 unit.objectsToSpawnAsChildren = new GameObject[]
                 {
-                    (GameObject)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["moves"]["Wings_Leg_SuperP"],
-                    (GameObject)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["moves"]["CavalryCharge"]
+                    (GameObject)ULoader.VDic["moves"]["Wings_Leg_SuperP"],
+                    (GameObject)ULoader.VDic["moves"]["CavalryCharge"]
                 };
                 unit.sizeMultiplier = 1f;
                 unit.scaleWeapons = false;
                 // Riders becomes a one-element array holding the German Pilot blueprint. MDic is
-                // cast to a three-level dictionary and indexed by UFunctions.AssemName(), then
-                // 'blueprints', then the unit name. If MDic has no entry for this assembly or that
-                // name yet, the indexer throws.
-                unit.Riders = new UnitBlueprint[1] {(UnitBlueprint)((Dictionary<string, Dictionary<string, Dictionary<string, object>>>)ULoader.MDic)[UModLoader.UFunctions.AssemName()]["blueprints"]["German Pilot"] };
+                // indexed by UFunctions.AssemName(), then 'blueprints', then the unit name. If MDic
+                // has no entry for this assembly or that name yet, the indexer throws.
+                unit.Riders = new UnitBlueprint[1] {(UnitBlueprint)ULoader.MDic[UModLoader.UFunctions.AssemName()]["blueprints"]["German Pilot"] };
                 unit.targetingPriorityMultiplier = 1f;
                 unit.excludeFromWinCondition = false;
                 unit.holdinigWithTwoHands = true;
                 unit.UnitCost = 500;
-                unit.Entity.SpriteIcon = ((UnitBlueprint)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["blueprints"]["Cupid"]).Entity.SpriteIcon;
+                unit.Entity.SpriteIcon = ((UnitBlueprint)ULoader.VDic["blueprints"]["Cupid"]).Entity.SpriteIcon;
             }
             // Test Plane copies German Plane's health, base, mass, balance, turn speed, sounds and
             // children, differing only in speed 5.25, a Leg_SuperP_W right-hand weapon and a null
@@ -145,21 +144,21 @@ namespace UMods
             {
                 unit.health = 4000;
                 unit.m_props = null;
-                unit.UnitBase = (GameObject)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["bases"]["Stiffy"];
+                unit.UnitBase = (GameObject)ULoader.VDic["bases"]["Stiffy"];
                 unit.movementSpeedMuiltiplier = 5.25f;
                 unit.animationMultiplier = 0.01f;
                 unit.balanceMultiplier = 1000000;
                 unit.massMultiplier = 10;
                 unit.turnSpeed = 50;
-                unit.footRef = ((UnitBlueprint)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["blueprints"]["Hoplite"]).footRef;
-                unit.vocalRef = ((UnitBlueprint)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["blueprints"]["Hoplite"]).vocalRef + "(p=0)";
-                unit.deathRef = ((UnitBlueprint)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["blueprints"]["Hoplite"]).deathRef + "(p=0)";
+                unit.footRef = ((UnitBlueprint)ULoader.VDic["blueprints"]["Hoplite"]).footRef;
+                unit.vocalRef = ((UnitBlueprint)ULoader.VDic["blueprints"]["Hoplite"]).vocalRef + "(p=0)";
+                unit.deathRef = ((UnitBlueprint)ULoader.VDic["blueprints"]["Hoplite"]).deathRef + "(p=0)";
                 unit.ArmLimitMultiplier = 1;
-                unit.RightWeapon = (GameObject)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["weapons"]["Leg_SuperP_W"];
+                unit.RightWeapon = (GameObject)ULoader.VDic["weapons"]["Leg_SuperP_W"];
                 unit.LeftWeapon = null;
                 unit.objectsToSpawnAsChildren = new GameObject[]{
-                    (GameObject)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["moves"]["Wings_Leg_SuperP"],
-                    (GameObject)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["moves"]["CavalryCharge"]
+                    (GameObject)ULoader.VDic["moves"]["Wings_Leg_SuperP"],
+                    (GameObject)ULoader.VDic["moves"]["CavalryCharge"]
                 };
                 unit.sizeMultiplier = 1f;
                 unit.scaleWeapons = false;
@@ -170,7 +169,7 @@ namespace UMods
                 unit.excludeFromWinCondition = false;
                 unit.holdinigWithTwoHands = true;
                 unit.UnitCost = 500;
-                unit.Entity.SpriteIcon = ((UnitBlueprint)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["blueprints"]["Cupid"]).Entity.SpriteIcon;
+                unit.Entity.SpriteIcon = ((UnitBlueprint)ULoader.VDic["blueprints"]["Cupid"]).Entity.SpriteIcon;
             }   
             // This branch starts a pattern shared with Poseidon's Trident, Eternal Flame and
             // Arrow1 to Arrow4. Each has no clothing, Hoplite sounds with '(p=0)',
@@ -181,20 +180,20 @@ namespace UMods
             {
                 unit.health = 1000;
                 unit.m_props = null;
-                unit.footRef = ((UnitBlueprint)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["blueprints"]["Hoplite"]).footRef;
-                unit.vocalRef = ((UnitBlueprint)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["blueprints"]["Hoplite"]).vocalRef + "(p=0)";
-                unit.deathRef = ((UnitBlueprint)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["blueprints"]["Hoplite"]).deathRef + "(p=0)";
+                unit.footRef = ((UnitBlueprint)ULoader.VDic["blueprints"]["Hoplite"]).footRef;
+                unit.vocalRef = ((UnitBlueprint)ULoader.VDic["blueprints"]["Hoplite"]).vocalRef + "(p=0)";
+                unit.deathRef = ((UnitBlueprint)ULoader.VDic["blueprints"]["Hoplite"]).deathRef + "(p=0)";
                 unit.ArmLimitMultiplier = 1;
                 // The same MinoTaurGrab entry fills both hands here, as it also does for Ghost;
                 // Succubus uses it in the left hand only.
-                unit.RightWeapon = (GameObject)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["weapons"]["MinoTaurGrab"];
-                unit.LeftWeapon = (GameObject)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["weapons"]["MinoTaurGrab"];
+                unit.RightWeapon = (GameObject)ULoader.VDic["weapons"]["MinoTaurGrab"];
+                unit.LeftWeapon = (GameObject)ULoader.VDic["weapons"]["MinoTaurGrab"];
                 // Three children: Wings, CavalryCharge and KnightCharge. A trailing comma after
                 // the last element is allowed in a C# array initializer and adds no element.
                 unit.objectsToSpawnAsChildren = new GameObject[]{
-                    (GameObject)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["moves"]["Wings"],
-                    (GameObject)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["moves"]["CavalryCharge"],
-                    (GameObject)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["moves"]["KnightCharge"],
+                    (GameObject)ULoader.VDic["moves"]["Wings"],
+                    (GameObject)ULoader.VDic["moves"]["CavalryCharge"],
+                    (GameObject)ULoader.VDic["moves"]["KnightCharge"],
                 };
                 unit.balanceMultiplier = 5000;
                 unit.movementSpeedMuiltiplier = 5;
@@ -207,7 +206,7 @@ namespace UMods
                 unit.excludeFromWinCondition = true;
                 unit.holdinigWithTwoHands = true;
                 unit.UnitCost = 500;
-                unit.Entity.SpriteIcon = ((UnitBlueprint)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["blueprints"]["Cupid"]).Entity.SpriteIcon;
+                unit.Entity.SpriteIcon = ((UnitBlueprint)ULoader.VDic["blueprints"]["Cupid"]).Entity.SpriteIcon;
             }
             // Same pattern as Poseidon's Water but with health 5000, a Leg_SuperP_W in the right
             // hand only, an empty left hand, and Wings_Leg_SuperP as the single child.
@@ -215,14 +214,14 @@ namespace UMods
             {
                 unit.health = 5000;
                 unit.m_props = null;
-                unit.footRef = ((UnitBlueprint)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["blueprints"]["Hoplite"]).footRef;
-                unit.vocalRef = ((UnitBlueprint)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["blueprints"]["Hoplite"]).vocalRef + "(p=0)";
-                unit.deathRef = ((UnitBlueprint)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["blueprints"]["Hoplite"]).deathRef + "(p=0)";
+                unit.footRef = ((UnitBlueprint)ULoader.VDic["blueprints"]["Hoplite"]).footRef;
+                unit.vocalRef = ((UnitBlueprint)ULoader.VDic["blueprints"]["Hoplite"]).vocalRef + "(p=0)";
+                unit.deathRef = ((UnitBlueprint)ULoader.VDic["blueprints"]["Hoplite"]).deathRef + "(p=0)";
                 unit.ArmLimitMultiplier = 1;
-                unit.RightWeapon = (GameObject)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["weapons"]["Leg_SuperP_W"];
+                unit.RightWeapon = (GameObject)ULoader.VDic["weapons"]["Leg_SuperP_W"];
                 unit.LeftWeapon = null;
                 unit.objectsToSpawnAsChildren = new GameObject[]{
-                    (GameObject)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["moves"]["Wings_Leg_SuperP"],
+                    (GameObject)ULoader.VDic["moves"]["Wings_Leg_SuperP"],
                 };
                 unit.balanceMultiplier = 5000;
                 unit.movementSpeedMuiltiplier = 5;
@@ -232,34 +231,34 @@ namespace UMods
                 unit.excludeFromWinCondition = true;
                 unit.holdinigWithTwoHands = true;
                 unit.UnitCost = 500;
-                unit.Entity.SpriteIcon = ((UnitBlueprint)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["blueprints"]["Cupid"]).Entity.SpriteIcon;
+                unit.Entity.SpriteIcon = ((UnitBlueprint)ULoader.VDic["blueprints"]["Cupid"]).Entity.SpriteIcon;
             }
             // Poseidon sets neither targetingPriorityMultiplier nor balanceMultiplier nor
             // ArmLimitMultiplier, so those stay as the blueprint already had them.
             if (unit.Entity.UModName == UModLoader.UFunctions.ModNamify("Poseidon"))
             {
                 unit.health = 1000;
-                unit.UnitBase = (GameObject)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["bases"]["Humanoid"];
+                unit.UnitBase = (GameObject)ULoader.VDic["bases"]["Humanoid"];
                 // Sounds come from the Zeus blueprint, with '(p=0.8)' appended to voice and death
                 // but not to footsteps.
-                unit.footRef=((UnitBlueprint)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["blueprints"]["Zeus"]).footRef;
-                unit.vocalRef= ((UnitBlueprint)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["blueprints"]["Zeus"]).vocalRef+ "(p=0.8)";
-                unit.deathRef= ((UnitBlueprint)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["blueprints"]["Zeus"]).deathRef+ "(p=0.8)";
+                unit.footRef=((UnitBlueprint)ULoader.VDic["blueprints"]["Zeus"]).footRef;
+                unit.vocalRef= ((UnitBlueprint)ULoader.VDic["blueprints"]["Zeus"]).vocalRef+ "(p=0.8)";
+                unit.deathRef= ((UnitBlueprint)ULoader.VDic["blueprints"]["Zeus"]).deathRef+ "(p=0.8)";
                 // Six clothing prefabs (hair, beard, shoulders, arm band, glove and skirt). As
                 // with the German Pilot's array, the declared 6 must match the count of entries.
                 unit.m_props=new GameObject[6]{
-                    (GameObject)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["clothes"]["davinci_hair001"],
-                    (GameObject)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["clothes"]["davinci_beard001"],
-                    (GameObject)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["clothes"]["good_gauntlet_shoulders001"],
-                    (GameObject)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["clothes"]["spooky_banshee_upperarmband_001"],
-                    (GameObject)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["clothes"]["misc_artemis_glove001"],
-                    (GameObject)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["clothes"]["Ancient_Skirt001"]
+                    (GameObject)ULoader.VDic["clothes"]["davinci_hair001"],
+                    (GameObject)ULoader.VDic["clothes"]["davinci_beard001"],
+                    (GameObject)ULoader.VDic["clothes"]["good_gauntlet_shoulders001"],
+                    (GameObject)ULoader.VDic["clothes"]["spooky_banshee_upperarmband_001"],
+                    (GameObject)ULoader.VDic["clothes"]["misc_artemis_glove001"],
+                    (GameObject)ULoader.VDic["clothes"]["Ancient_Skirt001"]
                 };
                 // The right-hand spear is fetched by name from UPool.MyPool rather than VDic; the
                 // Cyclops base is the only other pooled asset in this method. The key
                 // 'Poseidonspear' must match the pool's entry exactly.
                 unit.RightWeapon = UModLoader.UPool.MyPool.GetObject("Poseidonspear");
-                unit.LeftWeapon = (GameObject)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["weapons"]["ReaperScythe"];
+                unit.LeftWeapon = (GameObject)ULoader.VDic["weapons"]["ReaperScythe"];
                 // This branch assigns the speed multiplier twice. The later assignment of 2 runs
                 // after this one, so 2 is the value the blueprint is left with.
                 unit.movementSpeedMuiltiplier = 10;
@@ -269,7 +268,7 @@ namespace UMods
                 unit.excludeFromWinCondition = false;
                 // A single Hover child, the same one Zeus ++ and Ghost use.
                 unit.objectsToSpawnAsChildren = new GameObject[]{
-                    (GameObject)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["moves"]["Hover"],
+                    (GameObject)ULoader.VDic["moves"]["Hover"],
                 };
                 unit.movementSpeedMuiltiplier = 2;
                 unit.scaleWeapons = false;
@@ -279,7 +278,7 @@ namespace UMods
                 unit.UnitCost = 7500;
                 // Poseidon's icon is borrowed from the Farmer blueprint rather than from a god
                 // unit.
-                unit.Entity.SpriteIcon = ((UnitBlueprint)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["blueprints"]["Farmer"]).Entity.SpriteIcon;
+                unit.Entity.SpriteIcon = ((UnitBlueprint)ULoader.VDic["blueprints"]["Farmer"]).Entity.SpriteIcon;
             }
             // Zeus ++ takes footsteps, voice, death and icon from the Zeus blueprint with no
             // suffix. It sets no clothing, base, balance or targeting priority, so those keep the
@@ -287,23 +286,23 @@ namespace UMods
             if (unit.Entity.UModName == UModLoader.UFunctions.ModNamify("Zeus ++"))
             {
                 unit.health = 1000;
-                unit.footRef=((UnitBlueprint)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["blueprints"]["Zeus"]).footRef;
-                unit.vocalRef=((UnitBlueprint)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["blueprints"]["Zeus"]).vocalRef;
-                unit.deathRef=((UnitBlueprint)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["blueprints"]["Zeus"]).deathRef;
+                unit.footRef=((UnitBlueprint)ULoader.VDic["blueprints"]["Zeus"]).footRef;
+                unit.vocalRef=((UnitBlueprint)ULoader.VDic["blueprints"]["Zeus"]).vocalRef;
+                unit.deathRef=((UnitBlueprint)ULoader.VDic["blueprints"]["Zeus"]).deathRef;
                 // Throw_Thunderbolt goes in the right hand, and the left hand is cleared.
-                unit.RightWeapon = (GameObject)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["weapons"]["Throw_Thunderbolt"];
+                unit.RightWeapon = (GameObject)ULoader.VDic["weapons"]["Throw_Thunderbolt"];
                 unit.LeftWeapon = null;
                 unit.sizeMultiplier = 3f;
                 unit.excludeFromWinCondition = false;
                 unit.objectsToSpawnAsChildren = new GameObject[] {
-                    (GameObject)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["moves"]["Hover"],
+                    (GameObject)ULoader.VDic["moves"]["Hover"],
                 };
                 // Speed multiplier 1, half of Poseidon's final value of 2.
                 unit.movementSpeedMuiltiplier = 1;
                 unit.scaleWeapons = false;
                 unit.holdinigWithTwoHands = false;
                 unit.UnitCost = 7500;
-                unit.Entity.SpriteIcon = ((UnitBlueprint)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["blueprints"]["Zeus"]).Entity.SpriteIcon;
+                unit.Entity.SpriteIcon = ((UnitBlueprint)ULoader.VDic["blueprints"]["Zeus"]).Entity.SpriteIcon;
             }
             // Ghost sets no UnitBase and does not touch excludeFromWinCondition, so both stay as
             // the blueprint had them.
@@ -312,18 +311,18 @@ namespace UMods
                 unit.health=500;
                 // Four clothing entries; SpawnEyes_Ghost is shared with Harpy.
                 unit.m_props=new GameObject[] { 
-                    (GameObject)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["clothes"]["SpawnEyes_Ghost"],
-                    (GameObject)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["clothes"]["Halloween_Ghost_Gown001"],
-                    (GameObject)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["clothes"]["halloween_Death_hood001"],
-                    (GameObject)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["clothes"]["halloween_Death_gown001"],
+                    (GameObject)ULoader.VDic["clothes"]["SpawnEyes_Ghost"],
+                    (GameObject)ULoader.VDic["clothes"]["Halloween_Ghost_Gown001"],
+                    (GameObject)ULoader.VDic["clothes"]["halloween_Death_hood001"],
+                    (GameObject)ULoader.VDic["clothes"]["halloween_Death_gown001"],
                 };
-                unit.footRef=((UnitBlueprint)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["blueprints"]["Reaper"]).footRef;
+                unit.footRef=((UnitBlueprint)ULoader.VDic["blueprints"]["Reaper"]).footRef;
                 // Reaper sounds, with '(p=1.1)' on the voice and a different suffix, '(p=0.85)',
                 // on the death sound; most branches use one number for both.
-                unit.vocalRef= ((UnitBlueprint)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["blueprints"]["Reaper"]).vocalRef + "(p=1.1)";
-                unit.deathRef= ((UnitBlueprint)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["blueprints"]["Reaper"]).deathRef + "(p=0.85)";
-                unit.RightWeapon=(GameObject)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["weapons"]["MinoTaurGrab"];
-                unit.LeftWeapon=(GameObject)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["weapons"]["MinoTaurGrab"];
+                unit.vocalRef= ((UnitBlueprint)ULoader.VDic["blueprints"]["Reaper"]).vocalRef + "(p=1.1)";
+                unit.deathRef= ((UnitBlueprint)ULoader.VDic["blueprints"]["Reaper"]).deathRef + "(p=0.85)";
+                unit.RightWeapon=(GameObject)ULoader.VDic["weapons"]["MinoTaurGrab"];
+                unit.LeftWeapon=(GameObject)ULoader.VDic["weapons"]["MinoTaurGrab"];
                 // Targeting priority 0 matches the helper units, but unlike them Ghost is still
                 // counted for the win condition, since that flag is left unchanged.
                 unit.targetingPriorityMultiplier = 0f;
@@ -331,11 +330,11 @@ namespace UMods
                 // Five children: Hover, Wings, KnightCharge, Vampirebite and Move_ReaperDeath,
                 // kept in this order in the array.
                 unit.objectsToSpawnAsChildren=new GameObject[]{
-                    (GameObject)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["moves"]["Hover"],
-                    (GameObject)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["moves"]["Wings"],
-                    (GameObject)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["moves"]["KnightCharge"],
-                    (GameObject)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["moves"]["Vampirebite"],
-                    (GameObject)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["moves"]["Move_ReaperDeath"]
+                    (GameObject)ULoader.VDic["moves"]["Hover"],
+                    (GameObject)ULoader.VDic["moves"]["Wings"],
+                    (GameObject)ULoader.VDic["moves"]["KnightCharge"],
+                    (GameObject)ULoader.VDic["moves"]["Vampirebite"],
+                    (GameObject)ULoader.VDic["moves"]["Move_ReaperDeath"]
                 };
                 unit.movementSpeedMuiltiplier =2;
                 // scaleWeapons is true here, unlike the Zeus ++ and Poseidon branches, which keep
@@ -343,7 +342,7 @@ namespace UMods
                 unit.scaleWeapons =true;
                 unit.holdinigWithTwoHands = true;
                 unit.UnitCost = 500;
-                unit.Entity.SpriteIcon = ((UnitBlueprint)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["blueprints"]["Reaper"]).Entity.SpriteIcon;
+                unit.Entity.SpriteIcon = ((UnitBlueprint)ULoader.VDic["blueprints"]["Reaper"]).Entity.SpriteIcon;
             }
             // Cyclops uses the Berserker sound set with '(p=0.75)' and is the only unit whose
             // UnitBase comes from the pool.
@@ -352,15 +351,15 @@ namespace UMods
                 // Health 4500, size 2 and cost 5000, the same cost as Medusa.
                 unit.health=4500;
                 unit.m_props=new GameObject[] { 
-                    (GameObject)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["clothes"]["Tribal_Waist002"],
-                    (GameObject)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["clothes"]["Tribal_Waist005"],
-                    (GameObject)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["clothes"]["Tribal_ShoulderPad001"],
-                    (GameObject)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["clothes"]["Halloween_Vampire_fangs001"]
+                    (GameObject)ULoader.VDic["clothes"]["Tribal_Waist002"],
+                    (GameObject)ULoader.VDic["clothes"]["Tribal_Waist005"],
+                    (GameObject)ULoader.VDic["clothes"]["Tribal_ShoulderPad001"],
+                    (GameObject)ULoader.VDic["clothes"]["Halloween_Vampire_fangs001"]
                 };
-                unit.footRef=((UnitBlueprint)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["blueprints"]["Berserker"]).footRef;
-                unit.vocalRef= ((UnitBlueprint)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["blueprints"]["Berserker"]).vocalRef + "(p=0.75)";
-                unit.deathRef= ((UnitBlueprint)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["blueprints"]["Berserker"]).deathRef + "(p=0.75)";
-                unit.RightWeapon = (GameObject)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["weapons"]["Club"];
+                unit.footRef=((UnitBlueprint)ULoader.VDic["blueprints"]["Berserker"]).footRef;
+                unit.vocalRef= ((UnitBlueprint)ULoader.VDic["blueprints"]["Berserker"]).vocalRef + "(p=0.75)";
+                unit.deathRef= ((UnitBlueprint)ULoader.VDic["blueprints"]["Berserker"]).deathRef + "(p=0.75)";
+                unit.RightWeapon = (GameObject)ULoader.VDic["weapons"]["Club"];
                 unit.LeftWeapon = null;
                 // The lowercase key 'cyclops' must match the pool entry's name exactly for
                 // GetObject to find it.
@@ -371,10 +370,10 @@ namespace UMods
                 // 'Blackbeard headbutt'.
                 unit.objectsToSpawnAsChildren=new GameObject[]
                 {
-                    (GameObject)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["moves"]["Move_Shout"],
-                    (GameObject)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["moves"]["Kick_Captain_L"],
-                    (GameObject)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["moves"]["Blackbeard headbutt"],
-                    (GameObject)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["moves"]["Move_Jarl_Enrage"]
+                    (GameObject)ULoader.VDic["moves"]["Move_Shout"],
+                    (GameObject)ULoader.VDic["moves"]["Kick_Captain_L"],
+                    (GameObject)ULoader.VDic["moves"]["Blackbeard headbutt"],
+                    (GameObject)ULoader.VDic["moves"]["Move_Jarl_Enrage"]
                 };
                 unit.movementSpeedMuiltiplier = 1;
                 unit.scaleWeapons = true;
@@ -382,7 +381,7 @@ namespace UMods
                 unit.UnitCost = 5000;
                 // The icon is borrowed from the 'Death Bringer' blueprint, as Medusa's is; that
                 // key contains a space and must be written exactly.
-                unit.Entity.SpriteIcon = ((UnitBlueprint)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["blueprints"]["Death Bringer"]).Entity.SpriteIcon;
+                unit.Entity.SpriteIcon = ((UnitBlueprint)ULoader.VDic["blueprints"]["Death Bringer"]).Entity.SpriteIcon;
             }
             // Anubis wears twelve clothing items. Only Dark Necromancer with fifteen and Valkyrie
             // Champion with thirteen have more. Its sounds and icon come from the Pharaoh
@@ -391,30 +390,30 @@ namespace UMods
             {
                 unit.health=2500;
                 unit.m_props = new GameObject[]{
-                    (GameObject)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["clothes"]["egypt_anubismask001"],
-                    (GameObject)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["clothes"]["egyptian_collar001"],
-                    (GameObject)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["clothes"]["misc_egyptiancollar002"],
-                    (GameObject)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["clothes"]["MummySuit001"],
-                    (GameObject)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["clothes"]["evil_cleric_shirt001"],
-                    (GameObject)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["clothes"]["evil_cleric_head001"],
-                    (GameObject)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["clothes"]["good_sunmage_gloria001"],
-                    (GameObject)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["clothes"]["good_gauntlet_circlet001"],
-                    (GameObject)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["clothes"]["Evil_DarkKingBracer001"],
-                    (GameObject)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["clothes"]["evil_Firebat_pants001"],
-                    (GameObject)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["clothes"]["evil_firewhip_kneepads001"],
-                    (GameObject)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["clothes"]["spooky_necromancer_shoes001"]
+                    (GameObject)ULoader.VDic["clothes"]["egypt_anubismask001"],
+                    (GameObject)ULoader.VDic["clothes"]["egyptian_collar001"],
+                    (GameObject)ULoader.VDic["clothes"]["misc_egyptiancollar002"],
+                    (GameObject)ULoader.VDic["clothes"]["MummySuit001"],
+                    (GameObject)ULoader.VDic["clothes"]["evil_cleric_shirt001"],
+                    (GameObject)ULoader.VDic["clothes"]["evil_cleric_head001"],
+                    (GameObject)ULoader.VDic["clothes"]["good_sunmage_gloria001"],
+                    (GameObject)ULoader.VDic["clothes"]["good_gauntlet_circlet001"],
+                    (GameObject)ULoader.VDic["clothes"]["Evil_DarkKingBracer001"],
+                    (GameObject)ULoader.VDic["clothes"]["evil_Firebat_pants001"],
+                    (GameObject)ULoader.VDic["clothes"]["evil_firewhip_kneepads001"],
+                    (GameObject)ULoader.VDic["clothes"]["spooky_necromancer_shoes001"]
                 };
-                unit.footRef=((UnitBlueprint)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["blueprints"]["Pharaoh"]).footRef;
-                unit.vocalRef=((UnitBlueprint)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["blueprints"]["Pharaoh"]).vocalRef + "(p=0.75)";
-                unit.deathRef= ((UnitBlueprint)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["blueprints"]["Pharaoh"]).deathRef + "(p=0.75)";
+                unit.footRef=((UnitBlueprint)ULoader.VDic["blueprints"]["Pharaoh"]).footRef;
+                unit.vocalRef=((UnitBlueprint)ULoader.VDic["blueprints"]["Pharaoh"]).vocalRef + "(p=0.75)";
+                unit.deathRef= ((UnitBlueprint)ULoader.VDic["blueprints"]["Pharaoh"]).deathRef + "(p=0.75)";
                 unit.ArmLimitMultiplier = 1;
                 // Leg_WizardStaff in the right hand, which Medusa also uses, and Throw_FireBall in
                 // the left.
-                unit.RightWeapon = (GameObject)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["weapons"]["Leg_WizardStaff"];
-                unit.LeftWeapon = (GameObject)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["weapons"]["Throw_FireBall"];
+                unit.RightWeapon = (GameObject)ULoader.VDic["weapons"]["Leg_WizardStaff"];
+                unit.LeftWeapon = (GameObject)ULoader.VDic["weapons"]["Throw_FireBall"];
                 // Jester_Kick is the only child; Apollo also uses it.
                 unit.objectsToSpawnAsChildren = new GameObject[] {
-                    (GameObject)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["moves"]["Jester_Kick"],
+                    (GameObject)ULoader.VDic["moves"]["Jester_Kick"],
                 };
                 unit.balanceMultiplier = 5000;
                 unit.movementSpeedMuiltiplier = 2;
@@ -423,7 +422,7 @@ namespace UMods
                 unit.holdinigWithTwoHands = true;
                 // Cost 8500 is the second highest in this method, below Dark Necromancer.
                 unit.UnitCost = 8500;
-                unit.Entity.SpriteIcon = ((UnitBlueprint)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["blueprints"]["Pharaoh"]).Entity.SpriteIcon;
+                unit.Entity.SpriteIcon = ((UnitBlueprint)ULoader.VDic["blueprints"]["Pharaoh"]).Entity.SpriteIcon;
             }
             // Eternal Flame follows the helper pattern, with the highest health set here, 50000.
             // It holds a Leg_SuperP_W in each hand, has only Wings as a child, and is the one
@@ -432,14 +431,14 @@ namespace UMods
             {
                 unit.health=50000;
                 unit.m_props = null;
-                unit.footRef = ((UnitBlueprint)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["blueprints"]["Hoplite"]).footRef;
-                unit.vocalRef = ((UnitBlueprint)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["blueprints"]["Hoplite"]).vocalRef + "(p=0)";
-                unit.deathRef = ((UnitBlueprint)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["blueprints"]["Hoplite"]).deathRef + "(p=0)";
+                unit.footRef = ((UnitBlueprint)ULoader.VDic["blueprints"]["Hoplite"]).footRef;
+                unit.vocalRef = ((UnitBlueprint)ULoader.VDic["blueprints"]["Hoplite"]).vocalRef + "(p=0)";
+                unit.deathRef = ((UnitBlueprint)ULoader.VDic["blueprints"]["Hoplite"]).deathRef + "(p=0)";
                 unit.ArmLimitMultiplier = 1;
-                unit.RightWeapon = (GameObject)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["weapons"]["Leg_SuperP_W"];
-                unit.LeftWeapon = (GameObject)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["weapons"]["Leg_SuperP_W"];
+                unit.RightWeapon = (GameObject)ULoader.VDic["weapons"]["Leg_SuperP_W"];
+                unit.LeftWeapon = (GameObject)ULoader.VDic["weapons"]["Leg_SuperP_W"];
                 unit.objectsToSpawnAsChildren = new GameObject[]{
-                    (GameObject)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["moves"]["Wings"],
+                    (GameObject)ULoader.VDic["moves"]["Wings"],
                 };
                 unit.balanceMultiplier = 5000;
                 unit.movementSpeedMuiltiplier = 5;
@@ -449,7 +448,7 @@ namespace UMods
                 unit.excludeFromWinCondition = true;
                 unit.holdinigWithTwoHands = false;
                 unit.UnitCost = 500;
-                unit.Entity.SpriteIcon = ((UnitBlueprint)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["blueprints"]["Cupid"]).Entity.SpriteIcon;
+                unit.Entity.SpriteIcon = ((UnitBlueprint)ULoader.VDic["blueprints"]["Cupid"]).Entity.SpriteIcon;
             }
             // A flying mount built from Cavalry: base, sounds and icon all come from that
             // blueprint, with horse armour and mane as props and Apollo as its single rider. The
@@ -460,38 +459,38 @@ namespace UMods
                 // Health 10000 for the mount, four times the Apollo rider's 2500.
                 unit.health=10000;
                 unit.m_props = new GameObject[]{
-                    (GameObject)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["clothes"]["Crusader_Horse_Armor_Neck"],
-                    (GameObject)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["clothes"]["Crusader_Horse_Armor_Head"],
-                    (GameObject)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["clothes"]["Horse_Mane"],
-                    (GameObject)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["clothes"]["Crusader_Horse_Brittle"],
-                    (GameObject)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["clothes"]["Horse_saddleblanket001"],
+                    (GameObject)ULoader.VDic["clothes"]["Crusader_Horse_Armor_Neck"],
+                    (GameObject)ULoader.VDic["clothes"]["Crusader_Horse_Armor_Head"],
+                    (GameObject)ULoader.VDic["clothes"]["Horse_Mane"],
+                    (GameObject)ULoader.VDic["clothes"]["Crusader_Horse_Brittle"],
+                    (GameObject)ULoader.VDic["clothes"]["Horse_saddleblanket001"],
                 };
                 // Four children: Wings, a run ability and two dodge moves.
                 unit.objectsToSpawnAsChildren = new GameObject[]{
-                    (GameObject)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["moves"]["Wings"],
-                    (GameObject)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["moves"]["Move_Ability_Run"],
-                    (GameObject)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["moves"]["ProjectileDodge_Quickdraw"],
-                    (GameObject)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["moves"]["Sensei_Dodge"],
+                    (GameObject)ULoader.VDic["moves"]["Wings"],
+                    (GameObject)ULoader.VDic["moves"]["Move_Ability_Run"],
+                    (GameObject)ULoader.VDic["moves"]["ProjectileDodge_Quickdraw"],
+                    (GameObject)ULoader.VDic["moves"]["Sensei_Dodge"],
                 };
-                unit.footRef=((UnitBlueprint)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["blueprints"]["Cavalry"]).footRef;
-                unit.vocalRef= ((UnitBlueprint)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["blueprints"]["Cavalry"]).vocalRef;
-                unit.deathRef= ((UnitBlueprint)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["blueprints"]["Cavalry"]).deathRef;
+                unit.footRef=((UnitBlueprint)ULoader.VDic["blueprints"]["Cavalry"]).footRef;
+                unit.vocalRef= ((UnitBlueprint)ULoader.VDic["blueprints"]["Cavalry"]).vocalRef;
+                unit.deathRef= ((UnitBlueprint)ULoader.VDic["blueprints"]["Cavalry"]).deathRef;
                 unit.ArmLimitMultiplier = 1;
                 // sizeMultiplier 0.75 is below the 1 used by most branches. Both minSizeRandom and
                 // maxSizeRandom are set to 1 further down, a range of width zero.
                 unit.sizeMultiplier = 0.75f;
                 // UnitBase is taken from the Cavalry blueprint rather than from the 'bases'
                 // category, so this mount uses the same base object as that blueprint.
-                unit.UnitBase=((UnitBlueprint)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["blueprints"]["Cavalry"]).UnitBase;
+                unit.UnitBase=((UnitBlueprint)ULoader.VDic["blueprints"]["Cavalry"]).UnitBase;
                 unit.balanceMultiplier = 5000;
                 unit.maxSizeRandom = 1;
                 // The rider is the Apollo blueprint from MDic under this assembly's name; that
                 // entry must already be registered when this branch runs or the lookup throws.
-                unit.Riders=new UnitBlueprint[1] {(UnitBlueprint)((Dictionary<string, Dictionary<string, Dictionary<string, object>>>)ULoader.MDic)[UModLoader.UFunctions.AssemName()]["blueprints"]["Apollo"] };
+                unit.Riders=new UnitBlueprint[1] {(UnitBlueprint)ULoader.MDic[UModLoader.UFunctions.AssemName()]["blueprints"]["Apollo"] };
                 unit.movementSpeedMuiltiplier = 2;
                 unit.minSizeRandom = 1;
                 unit.UnitCost = 7500;
-                unit.Entity.SpriteIcon = ((UnitBlueprint)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["blueprints"]["Cavalry"]).Entity.SpriteIcon;
+                unit.Entity.SpriteIcon = ((UnitBlueprint)ULoader.VDic["blueprints"]["Cavalry"]).Entity.SpriteIcon;
             
             }
             // Apollo is the rider of Apollo's Pegasus. He sets no UnitBase, so the blueprint's own
@@ -501,29 +500,29 @@ namespace UMods
                 unit.health=2500;
                 // Nine clothing entries, with Asia_LegWrap001 placed in two slots of the array.
                 unit.m_props = new GameObject[]{
-                    (GameObject)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["clothes"]["Ancient_Hair001"],
-                    (GameObject)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["clothes"]["Ancient_Arrowtube001"],
-                    (GameObject)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["clothes"]["Ancient_Shirt_Zeus"],
-                    (GameObject)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["clothes"]["Asia_LegWrap001"],
-                    (GameObject)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["clothes"]["Ancient_Boots001"],
-                    (GameObject)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["clothes"]["good_gauntlet_arms001"],
-                    (GameObject)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["clothes"]["Good_Timeninja_PTGloria001"],
-                    (GameObject)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["clothes"]["Asia_LegWrap001"],
-                    (GameObject)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["clothes"]["ottomanian_scarf001"],
+                    (GameObject)ULoader.VDic["clothes"]["Ancient_Hair001"],
+                    (GameObject)ULoader.VDic["clothes"]["Ancient_Arrowtube001"],
+                    (GameObject)ULoader.VDic["clothes"]["Ancient_Shirt_Zeus"],
+                    (GameObject)ULoader.VDic["clothes"]["Asia_LegWrap001"],
+                    (GameObject)ULoader.VDic["clothes"]["Ancient_Boots001"],
+                    (GameObject)ULoader.VDic["clothes"]["good_gauntlet_arms001"],
+                    (GameObject)ULoader.VDic["clothes"]["Good_Timeninja_PTGloria001"],
+                    (GameObject)ULoader.VDic["clothes"]["Asia_LegWrap001"],
+                    (GameObject)ULoader.VDic["clothes"]["ottomanian_scarf001"],
                 };
-                unit.footRef=((UnitBlueprint)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["blueprints"]["Hoplite"]).footRef;
+                unit.footRef=((UnitBlueprint)ULoader.VDic["blueprints"]["Hoplite"]).footRef;
                 // Hoplite voice and death with '(p=1.2)', the same suffix Medusa and Harpy's voice
                 // use.
-                unit.vocalRef= ((UnitBlueprint)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["blueprints"]["Hoplite"]).vocalRef + "(p=1.2)";
-                unit.deathRef= ((UnitBlueprint)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["blueprints"]["Hoplite"]).deathRef + "(p=1.2)";
+                unit.vocalRef= ((UnitBlueprint)ULoader.VDic["blueprints"]["Hoplite"]).vocalRef + "(p=1.2)";
+                unit.deathRef= ((UnitBlueprint)ULoader.VDic["blueprints"]["Hoplite"]).deathRef + "(p=1.2)";
                 unit.ArmLimitMultiplier = 1;
                 // Bow_Artemis goes in the right hand and the left is cleared.
-                unit.RightWeapon = (GameObject)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["weapons"]["Bow_Artemis"];
+                unit.RightWeapon = (GameObject)ULoader.VDic["weapons"]["Bow_Artemis"];
                 unit.LeftWeapon = null;
                 // Jester_Kick and Move_Arrow_Volley are attached as children.
                 unit.objectsToSpawnAsChildren = new GameObject[]{
-                    (GameObject)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["moves"]["Jester_Kick"],
-                    (GameObject)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["moves"]["Move_Arrow_Volley"],
+                    (GameObject)ULoader.VDic["moves"]["Jester_Kick"],
+                    (GameObject)ULoader.VDic["moves"]["Move_Arrow_Volley"],
                 };
                 unit.balanceMultiplier = 5000;
                 unit.movementSpeedMuiltiplier = 2;
@@ -531,7 +530,7 @@ namespace UMods
                 unit.scaleWeapons = true;
                 unit.holdinigWithTwoHands = true;
                 unit.UnitCost = 500;
-                unit.Entity.SpriteIcon = ((UnitBlueprint)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["blueprints"]["Cupid"]).Entity.SpriteIcon;
+                unit.Entity.SpriteIcon = ((UnitBlueprint)ULoader.VDic["blueprints"]["Cupid"]).Entity.SpriteIcon;
             }
             // Arrow1, Arrow2, Arrow3 and Arrow4 assign exactly the same values to the same fields,
             // so a change meant for all four has to be repeated in each branch.
@@ -539,15 +538,15 @@ namespace UMods
             {
                 unit.health=500;
                 unit.m_props = null;
-                unit.footRef = ((UnitBlueprint)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["blueprints"]["Hoplite"]).footRef;
-                unit.vocalRef = ((UnitBlueprint)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["blueprints"]["Hoplite"]).vocalRef + "(p=0)";
-                unit.deathRef = ((UnitBlueprint)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["blueprints"]["Hoplite"]).deathRef + "(p=0)";
+                unit.footRef = ((UnitBlueprint)ULoader.VDic["blueprints"]["Hoplite"]).footRef;
+                unit.vocalRef = ((UnitBlueprint)ULoader.VDic["blueprints"]["Hoplite"]).vocalRef + "(p=0)";
+                unit.deathRef = ((UnitBlueprint)ULoader.VDic["blueprints"]["Hoplite"]).deathRef + "(p=0)";
                 unit.ArmLimitMultiplier = 1;
-                unit.RightWeapon = (GameObject)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["weapons"]["Leg_SuperP_W"];
+                unit.RightWeapon = (GameObject)ULoader.VDic["weapons"]["Leg_SuperP_W"];
                 unit.LeftWeapon = null;
                 unit.objectsToSpawnAsChildren = new GameObject[]{
-                    (GameObject)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["moves"]["Wings"],
-                    (GameObject)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["moves"]["Wings_Leg_SuperP"],
+                    (GameObject)ULoader.VDic["moves"]["Wings"],
+                    (GameObject)ULoader.VDic["moves"]["Wings_Leg_SuperP"],
                 };
                 unit.balanceMultiplier = 5000;
                 unit.movementSpeedMuiltiplier = 5;
@@ -557,22 +556,22 @@ namespace UMods
                 unit.excludeFromWinCondition = true;
                 unit.holdinigWithTwoHands = true;
                 unit.UnitCost = 500;
-                unit.Entity.SpriteIcon = ((UnitBlueprint)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["blueprints"]["Cupid"]).Entity.SpriteIcon;
+                unit.Entity.SpriteIcon = ((UnitBlueprint)ULoader.VDic["blueprints"]["Cupid"]).Entity.SpriteIcon;
             }
             // Identical to Arrow1 in every assigned field.
             if (unit.Entity.UModName == UModLoader.UFunctions.ModNamify("Arrow2"))
             {
                 unit.health=500;
                 unit.m_props = null;
-                unit.footRef = ((UnitBlueprint)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["blueprints"]["Hoplite"]).footRef;
-                unit.vocalRef = ((UnitBlueprint)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["blueprints"]["Hoplite"]).vocalRef + "(p=0)";
-                unit.deathRef = ((UnitBlueprint)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["blueprints"]["Hoplite"]).deathRef + "(p=0)";
+                unit.footRef = ((UnitBlueprint)ULoader.VDic["blueprints"]["Hoplite"]).footRef;
+                unit.vocalRef = ((UnitBlueprint)ULoader.VDic["blueprints"]["Hoplite"]).vocalRef + "(p=0)";
+                unit.deathRef = ((UnitBlueprint)ULoader.VDic["blueprints"]["Hoplite"]).deathRef + "(p=0)";
                 unit.ArmLimitMultiplier = 1;
-                unit.RightWeapon = (GameObject)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["weapons"]["Leg_SuperP_W"];
+                unit.RightWeapon = (GameObject)ULoader.VDic["weapons"]["Leg_SuperP_W"];
                 unit.LeftWeapon = null;
                 unit.objectsToSpawnAsChildren = new GameObject[]{
-                    (GameObject)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["moves"]["Wings"],
-                    (GameObject)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["moves"]["Wings_Leg_SuperP"],
+                    (GameObject)ULoader.VDic["moves"]["Wings"],
+                    (GameObject)ULoader.VDic["moves"]["Wings_Leg_SuperP"],
                 };
                 unit.balanceMultiplier = 5000;
                 unit.movementSpeedMuiltiplier = 5;
@@ -582,21 +581,21 @@ namespace UMods
                 unit.excludeFromWinCondition = true;
                 unit.holdinigWithTwoHands = true;
                 unit.UnitCost = 500;
-                unit.Entity.SpriteIcon = ((UnitBlueprint)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["blueprints"]["Cupid"]).Entity.SpriteIcon;
+                unit.Entity.SpriteIcon = ((UnitBlueprint)ULoader.VDic["blueprints"]["Cupid"]).Entity.SpriteIcon;
             }
             if (unit.Entity.UModName == UModLoader.UFunctions.ModNamify("Arrow3"))
             {
                 unit.health=500;
                 unit.m_props = null;
-                unit.footRef = ((UnitBlueprint)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["blueprints"]["Hoplite"]).footRef;
-                unit.vocalRef = ((UnitBlueprint)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["blueprints"]["Hoplite"]).vocalRef + "(p=0)";
-                unit.deathRef = ((UnitBlueprint)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["blueprints"]["Hoplite"]).deathRef + "(p=0)";
+                unit.footRef = ((UnitBlueprint)ULoader.VDic["blueprints"]["Hoplite"]).footRef;
+                unit.vocalRef = ((UnitBlueprint)ULoader.VDic["blueprints"]["Hoplite"]).vocalRef + "(p=0)";
+                unit.deathRef = ((UnitBlueprint)ULoader.VDic["blueprints"]["Hoplite"]).deathRef + "(p=0)";
                 unit.ArmLimitMultiplier = 1;
-                unit.RightWeapon = (GameObject)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["weapons"]["Leg_SuperP_W"];
+                unit.RightWeapon = (GameObject)ULoader.VDic["weapons"]["Leg_SuperP_W"];
                 unit.LeftWeapon = null;
                 unit.objectsToSpawnAsChildren = new GameObject[]{
-                    (GameObject)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["moves"]["Wings"],
-                    (GameObject)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["moves"]["Wings_Leg_SuperP"],
+                    (GameObject)ULoader.VDic["moves"]["Wings"],
+                    (GameObject)ULoader.VDic["moves"]["Wings_Leg_SuperP"],
                 };
                 unit.balanceMultiplier = 5000;
                 unit.movementSpeedMuiltiplier = 5;
@@ -606,21 +605,21 @@ namespace UMods
                 unit.excludeFromWinCondition = true;
                 unit.holdinigWithTwoHands = true;
                 unit.UnitCost = 500;
-                unit.Entity.SpriteIcon = ((UnitBlueprint)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["blueprints"]["Cupid"]).Entity.SpriteIcon;
+                unit.Entity.SpriteIcon = ((UnitBlueprint)ULoader.VDic["blueprints"]["Cupid"]).Entity.SpriteIcon;
             }
             if (unit.Entity.UModName == UModLoader.UFunctions.ModNamify("Arrow4"))
             {
                 unit.health=500;
                 unit.m_props = null;
-                unit.footRef = ((UnitBlueprint)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["blueprints"]["Hoplite"]).footRef;
-                unit.vocalRef = ((UnitBlueprint)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["blueprints"]["Hoplite"]).vocalRef + "(p=0)";
-                unit.deathRef = ((UnitBlueprint)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["blueprints"]["Hoplite"]).deathRef + "(p=0)";
+                unit.footRef = ((UnitBlueprint)ULoader.VDic["blueprints"]["Hoplite"]).footRef;
+                unit.vocalRef = ((UnitBlueprint)ULoader.VDic["blueprints"]["Hoplite"]).vocalRef + "(p=0)";
+                unit.deathRef = ((UnitBlueprint)ULoader.VDic["blueprints"]["Hoplite"]).deathRef + "(p=0)";
                 unit.ArmLimitMultiplier = 1;
-                unit.RightWeapon = (GameObject)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["weapons"]["Leg_SuperP_W"];
+                unit.RightWeapon = (GameObject)ULoader.VDic["weapons"]["Leg_SuperP_W"];
                 unit.LeftWeapon = null;
                 unit.objectsToSpawnAsChildren = new GameObject[]{
-                    (GameObject)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["moves"]["Wings"],
-                    (GameObject)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["moves"]["Wings_Leg_SuperP"]
+                    (GameObject)ULoader.VDic["moves"]["Wings"],
+                    (GameObject)ULoader.VDic["moves"]["Wings_Leg_SuperP"]
                 };
                 unit.balanceMultiplier = 5000;
                 unit.movementSpeedMuiltiplier = 5;
@@ -630,7 +629,7 @@ namespace UMods
                 unit.excludeFromWinCondition = true;
                 unit.holdinigWithTwoHands = true;
                 unit.UnitCost = 500;
-                unit.Entity.SpriteIcon = ((UnitBlueprint)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["blueprints"]["Cupid"]).Entity.SpriteIcon;
+                unit.Entity.SpriteIcon = ((UnitBlueprint)ULoader.VDic["blueprints"]["Cupid"]).Entity.SpriteIcon;
             }
             // Succubus sets minSizeRandom but not maxSizeRandom, sizeMultiplier, scaleWeapons or
             // UnitBase, so those keep their existing values.
@@ -640,31 +639,31 @@ namespace UMods
                 // Ten clothing entries including horns, wings, hair, skirt, cape and scarf; the
                 // trailing comma adds no element.
                 unit.m_props = new GameObject[]{
-                    (GameObject)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["clothes"]["Misc_Devilhorns"],
-                    (GameObject)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["clothes"]["Evil_Wings001"],
-                    (GameObject)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["clothes"]["western_hair003"],
-                    (GameObject)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["clothes"]["misc_artemis_skirt001"],
-                    (GameObject)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["clothes"]["good_gauntlet_shoulders001"],
-                    (GameObject)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["clothes"]["evil_firewhip_cape001"],
-                    (GameObject)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["clothes"]["evil_firewhip_torso001"],
-                    (GameObject)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["clothes"]["Asia_LegWrap001"],
-                    (GameObject)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["clothes"]["SpawnEyes_DarkPeasant"],
-                    (GameObject)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["clothes"]["Pirate_Scarf001"],
+                    (GameObject)ULoader.VDic["clothes"]["Misc_Devilhorns"],
+                    (GameObject)ULoader.VDic["clothes"]["Evil_Wings001"],
+                    (GameObject)ULoader.VDic["clothes"]["western_hair003"],
+                    (GameObject)ULoader.VDic["clothes"]["misc_artemis_skirt001"],
+                    (GameObject)ULoader.VDic["clothes"]["good_gauntlet_shoulders001"],
+                    (GameObject)ULoader.VDic["clothes"]["evil_firewhip_cape001"],
+                    (GameObject)ULoader.VDic["clothes"]["evil_firewhip_torso001"],
+                    (GameObject)ULoader.VDic["clothes"]["Asia_LegWrap001"],
+                    (GameObject)ULoader.VDic["clothes"]["SpawnEyes_DarkPeasant"],
+                    (GameObject)ULoader.VDic["clothes"]["Pirate_Scarf001"],
                 };
 
                 // Footstep, voice and death references come from the Artemis blueprint, with a
                 // text suffix appended to voice and death.
-                unit.footRef=((UnitBlueprint)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["blueprints"]["Artemis"]).footRef;
-                unit.vocalRef= ((UnitBlueprint)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["blueprints"]["Artemis"]).vocalRef + "(p=1.5)";
-                unit.deathRef= ((UnitBlueprint)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["blueprints"]["Artemis"]).deathRef + "(p=1.5)";
+                unit.footRef=((UnitBlueprint)ULoader.VDic["blueprints"]["Artemis"]).footRef;
+                unit.vocalRef= ((UnitBlueprint)ULoader.VDic["blueprints"]["Artemis"]).vocalRef + "(p=1.5)";
+                unit.deathRef= ((UnitBlueprint)ULoader.VDic["blueprints"]["Artemis"]).deathRef + "(p=1.5)";
                 unit.ArmLimitMultiplier = 1;
                 // Leg_Flag_Run goes in the right hand and MinoTaurGrab in the left.
-                unit.RightWeapon = (GameObject)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["weapons"]["Leg_Flag_Run"];
-                unit.LeftWeapon = (GameObject)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["weapons"]["MinoTaurGrab"];
+                unit.RightWeapon = (GameObject)ULoader.VDic["weapons"]["Leg_Flag_Run"];
+                unit.LeftWeapon = (GameObject)ULoader.VDic["weapons"]["MinoTaurGrab"];
                 // Wings_Cupid and Move_Ability_Run; Valkyrie Champion also uses Wings_Cupid.
                 unit.objectsToSpawnAsChildren = new GameObject[]{
-                    (GameObject)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["moves"]["Wings_Cupid"],
-                    (GameObject)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["moves"]["Move_Ability_Run"]
+                    (GameObject)ULoader.VDic["moves"]["Wings_Cupid"],
+                    (GameObject)ULoader.VDic["moves"]["Move_Ability_Run"]
                 };
                 unit.balanceMultiplier = 5000;
                 unit.movementSpeedMuiltiplier = 2;
@@ -672,7 +671,7 @@ namespace UMods
                 unit.holdinigWithTwoHands = true;
                 // Cost 500 and, like many units here, the Cupid icon.
                 unit.UnitCost = 500;
-                unit.Entity.SpriteIcon = ((UnitBlueprint)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["blueprints"]["Cupid"]).Entity.SpriteIcon;
+                unit.Entity.SpriteIcon = ((UnitBlueprint)ULoader.VDic["blueprints"]["Cupid"]).Entity.SpriteIcon;
             }
             // Medusa gets three props, Harvester sounds with '(p=1.2)', a staff and a banner in
             // the hands, and three abilities. Both size-random bounds are set to 1.
@@ -680,23 +679,23 @@ namespace UMods
             {
                 unit.health=2500;
                 unit.m_props = new GameObject[]{
-                    (GameObject)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["clothes"]["good_smitepriest_shirt001"],
-                    (GameObject)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["clothes"]["asia_redjade_skirt001"],
-                    (GameObject)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["clothes"]["Ancient_Sandals_High"]
+                    (GameObject)ULoader.VDic["clothes"]["good_smitepriest_shirt001"],
+                    (GameObject)ULoader.VDic["clothes"]["asia_redjade_skirt001"],
+                    (GameObject)ULoader.VDic["clothes"]["Ancient_Sandals_High"]
                 };
-                unit.footRef=((UnitBlueprint)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["blueprints"]["Harvester"]).footRef;
-                unit.vocalRef= ((UnitBlueprint)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["blueprints"]["Harvester"]).vocalRef + "(p=1.2)";
-                unit.deathRef= ((UnitBlueprint)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["blueprints"]["Harvester"]).deathRef + "(p=1.2)";
+                unit.footRef=((UnitBlueprint)ULoader.VDic["blueprints"]["Harvester"]).footRef;
+                unit.vocalRef= ((UnitBlueprint)ULoader.VDic["blueprints"]["Harvester"]).vocalRef + "(p=1.2)";
+                unit.deathRef= ((UnitBlueprint)ULoader.VDic["blueprints"]["Harvester"]).deathRef + "(p=1.2)";
                 unit.ArmLimitMultiplier = 1;
-                unit.RightWeapon = (GameObject)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["weapons"]["Leg_WizardStaff"];
+                unit.RightWeapon = (GameObject)ULoader.VDic["weapons"]["Leg_WizardStaff"];
                 // Leg_Banner_Stay fills the left hand, paired with the same staff Anubis holds.
-                unit.LeftWeapon = (GameObject)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["weapons"]["Leg_Banner_Stay"];
+                unit.LeftWeapon = (GameObject)ULoader.VDic["weapons"]["Leg_Banner_Stay"];
                 // BlockSlow, Move_Fear and Move_BansheeScream; Lich summons shares Move_Fear and
                 // Dark Necromancer shares the scream.
                 unit.objectsToSpawnAsChildren = new GameObject[]{
-                    (GameObject)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["moves"]["BlockSlow"],
-                    (GameObject)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["moves"]["Move_Fear"],
-                    (GameObject)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["moves"]["Move_BansheeScream"]
+                    (GameObject)ULoader.VDic["moves"]["BlockSlow"],
+                    (GameObject)ULoader.VDic["moves"]["Move_Fear"],
+                    (GameObject)ULoader.VDic["moves"]["Move_BansheeScream"]
                 };
                 unit.balanceMultiplier = 5000;
                 unit.maxSizeRandom=1;
@@ -704,7 +703,7 @@ namespace UMods
                 unit.minSizeRandom = 1f;
                 unit.holdinigWithTwoHands = true;
                 unit.UnitCost = 5000;
-                unit.Entity.SpriteIcon = ((UnitBlueprint)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["blueprints"]["Death Bringer"]).Entity.SpriteIcon;
+                unit.Entity.SpriteIcon = ((UnitBlueprint)ULoader.VDic["blueprints"]["Death Bringer"]).Entity.SpriteIcon;
             }
             // Lich summons changes the fewest fields. It sets only health, targeting priority,
             // speed, size range, hands and children. Props, base, sounds, cost and icon all stay
@@ -726,9 +725,9 @@ namespace UMods
                 // Move_ReaperDeath.
                 unit.objectsToSpawnAsChildren = new GameObject[]
                 {
-                    (GameObject)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["moves"]["Small_Hover"],
-                    (GameObject)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["moves"]["Move_Fear"],
-                    (GameObject)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["moves"]["Move_ReaperDeath"]
+                    (GameObject)ULoader.VDic["moves"]["Small_Hover"],
+                    (GameObject)ULoader.VDic["moves"]["Move_Fear"],
+                    (GameObject)ULoader.VDic["moves"]["Move_ReaperDeath"]
                 };
             }
             // Dark Necromancer has the highest cost, 15000, the largest wardrobe of fifteen items
@@ -737,21 +736,21 @@ namespace UMods
             {
                 unit.health=10000;
                 unit.m_props = new GameObject[] {
-                    (GameObject)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["clothes"]["evil_assassin_helmet001"],
-                    (GameObject)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["clothes"]["Evil_DarkKingCrown001"],
-                    (GameObject)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["clothes"]["evil_slicey_skull001"],
-                    (GameObject)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["clothes"]["spooky_horns001"],
-                    (GameObject)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["clothes"]["Evil_Wings001"],
-                    (GameObject)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["clothes"]["evil_firewhip_belt001"],
-                    (GameObject)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["clothes"]["Evil_DarkKingTransformedTorso002"],
-                    (GameObject)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["clothes"]["Cp_good_cleric_chestarmor001"],
-                    (GameObject)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["clothes"]["good_gauntlet_shoulders001"],
-                    (GameObject)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["clothes"]["evil_axeswap_wristguard001"],
-                    (GameObject)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["clothes"]["evil_firewhip_kneepads001"],
-                    (GameObject)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["clothes"]["evil_firewhip_pants001"],
-                    (GameObject)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["clothes"]["evil_axeswap_legguard001"],
-                    (GameObject)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["clothes"]["evil_axeswap_shoes001"],
-                    (GameObject)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["clothes"]["evil_cleric_gloves001"]
+                    (GameObject)ULoader.VDic["clothes"]["evil_assassin_helmet001"],
+                    (GameObject)ULoader.VDic["clothes"]["Evil_DarkKingCrown001"],
+                    (GameObject)ULoader.VDic["clothes"]["evil_slicey_skull001"],
+                    (GameObject)ULoader.VDic["clothes"]["spooky_horns001"],
+                    (GameObject)ULoader.VDic["clothes"]["Evil_Wings001"],
+                    (GameObject)ULoader.VDic["clothes"]["evil_firewhip_belt001"],
+                    (GameObject)ULoader.VDic["clothes"]["Evil_DarkKingTransformedTorso002"],
+                    (GameObject)ULoader.VDic["clothes"]["Cp_good_cleric_chestarmor001"],
+                    (GameObject)ULoader.VDic["clothes"]["good_gauntlet_shoulders001"],
+                    (GameObject)ULoader.VDic["clothes"]["evil_axeswap_wristguard001"],
+                    (GameObject)ULoader.VDic["clothes"]["evil_firewhip_kneepads001"],
+                    (GameObject)ULoader.VDic["clothes"]["evil_firewhip_pants001"],
+                    (GameObject)ULoader.VDic["clothes"]["evil_axeswap_legguard001"],
+                    (GameObject)ULoader.VDic["clothes"]["evil_axeswap_shoes001"],
+                    (GameObject)ULoader.VDic["clothes"]["evil_cleric_gloves001"]
                 };
                 // removeCloseRangeMiss is set only in this branch.
                 unit.removeCloseRangeMiss = true;
@@ -765,24 +764,24 @@ namespace UMods
                 // the two planes.
                 unit.sizeMultiplier = 2;
                 unit.scaleWeapons = true;
-                unit.UnitBase = (GameObject)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["bases"]["Stiffy"];
+                unit.UnitBase = (GameObject)ULoader.VDic["bases"]["Stiffy"];
                 unit.scaleWeapons = true;
                 unit.massMultiplier = 15;
                 // A whip in the right hand and NecromancerLantern in the left.
-                unit.RightWeapon = (GameObject)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["weapons"]["Whip"];
-                unit.LeftWeapon = (GameObject)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["weapons"]["NecromancerLantern"];
+                unit.RightWeapon = (GameObject)ULoader.VDic["weapons"]["Whip"];
+                unit.LeftWeapon = (GameObject)ULoader.VDic["weapons"]["NecromancerLantern"];
                 unit.balanceMultiplier = 5000;
                 // Eight children, six of them block or parry moves from the 'moves' category, plus
                 // CrowWingsBig and Move_BansheeScream.
                 unit.objectsToSpawnAsChildren = new GameObject[]{
-                    (GameObject)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["moves"]["Block_Samuraigiant"],
-                    (GameObject)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["moves"]["CrowWingsBig"],
-                    (GameObject)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["moves"]["Block_RedJade"],
-                    (GameObject)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["moves"]["BlockShogun"],
-                    (GameObject)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["moves"]["BlockAlways"],
-                    (GameObject)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["moves"]["BlockNeon"],
-                    (GameObject)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["moves"]["SwordArtParry_Piratequeen"],
-                    (GameObject)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["moves"]["Move_BansheeScream"]
+                    (GameObject)ULoader.VDic["moves"]["Block_Samuraigiant"],
+                    (GameObject)ULoader.VDic["moves"]["CrowWingsBig"],
+                    (GameObject)ULoader.VDic["moves"]["Block_RedJade"],
+                    (GameObject)ULoader.VDic["moves"]["BlockShogun"],
+                    (GameObject)ULoader.VDic["moves"]["BlockAlways"],
+                    (GameObject)ULoader.VDic["moves"]["BlockNeon"],
+                    (GameObject)ULoader.VDic["moves"]["SwordArtParry_Piratequeen"],
+                    (GameObject)ULoader.VDic["moves"]["Move_BansheeScream"]
                 };
                 // This is the second speed assignment in the branch and runs after the 0.75 above,
                 // so the blueprint ends with a speed multiplier of 1.
@@ -797,37 +796,36 @@ namespace UMods
             {
                 unit.health=2000;
                 unit.m_props = new GameObject[]{
-                    (GameObject)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["clothes"]["Crusader_Horse_Armor_Neck"],
-                    (GameObject)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["clothes"]["Crusader_Horse_Armor_Head"],
-                    (GameObject)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["clothes"]["Horse_Mane"],
-                    (GameObject)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["clothes"]["Crusader_Horse_Brittle"],
-                    (GameObject)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["clothes"]["Horse_saddleblanket001"],
+                    (GameObject)ULoader.VDic["clothes"]["Crusader_Horse_Armor_Neck"],
+                    (GameObject)ULoader.VDic["clothes"]["Crusader_Horse_Armor_Head"],
+                    (GameObject)ULoader.VDic["clothes"]["Horse_Mane"],
+                    (GameObject)ULoader.VDic["clothes"]["Crusader_Horse_Brittle"],
+                    (GameObject)ULoader.VDic["clothes"]["Horse_saddleblanket001"],
                 };
                 // Wings, CavalryCharge, a chariot-horse speed move and a run ability, in place of
                 // the dodges given to Apollo's Pegasus.
                 unit.objectsToSpawnAsChildren = new GameObject[]{
-                    (GameObject)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["moves"]["Wings"],
-                    (GameObject)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["moves"]["CavalryCharge"],
-                    (GameObject)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["moves"]["Move_SpeedExplosions_Chariot_Horse"],
-                    (GameObject)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["moves"]["Move_Ability_Run"]
+                    (GameObject)ULoader.VDic["moves"]["Wings"],
+                    (GameObject)ULoader.VDic["moves"]["CavalryCharge"],
+                    (GameObject)ULoader.VDic["moves"]["Move_SpeedExplosions_Chariot_Horse"],
+                    (GameObject)ULoader.VDic["moves"]["Move_Ability_Run"]
                 };
-                unit.footRef=((UnitBlueprint)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["blueprints"]["Cavalry"]).footRef;
-                unit.vocalRef= ((UnitBlueprint)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["blueprints"]["Cavalry"]).vocalRef;
-                unit.deathRef= ((UnitBlueprint)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["blueprints"]["Cavalry"]).deathRef;
+                unit.footRef=((UnitBlueprint)ULoader.VDic["blueprints"]["Cavalry"]).footRef;
+                unit.vocalRef= ((UnitBlueprint)ULoader.VDic["blueprints"]["Cavalry"]).vocalRef;
+                unit.deathRef= ((UnitBlueprint)ULoader.VDic["blueprints"]["Cavalry"]).deathRef;
                 unit.ArmLimitMultiplier = 1;
                 unit.sizeMultiplier = 0.75f;
-                unit.UnitBase=((UnitBlueprint)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["blueprints"]["Cavalry"]).UnitBase;
+                unit.UnitBase=((UnitBlueprint)ULoader.VDic["blueprints"]["Cavalry"]).UnitBase;
                 unit.balanceMultiplier = 5000;
                 unit.maxSizeRandom = 1;
                 // The rider is the Valkyrie Champion blueprint from MDic under this assembly's
                 // name, which must already be registered when this branch runs.
-                unit.Riders=new UnitBlueprint[1] {(UnitBlueprint)((Dictionary<string, Dictionary<string, Dictionary<string, object>>>)ULoader.MDic)[UModLoader.UFunctions.AssemName()]["blueprints"]["Valkyrie Champion"] };
+                unit.Riders=new UnitBlueprint[1] {(UnitBlueprint)ULoader.MDic[UModLoader.UFunctions.AssemName()]["blueprints"]["Valkyrie Champion"] };
                 unit.movementSpeedMuiltiplier = 2;
                 unit.minSizeRandom = 1;
                 unit.UnitCost = 1500;
-                // The extra parentheses around ULoader.VDic change nothing; the icon comes from
-                // Cavalry as for the other mount.
-                unit.Entity.SpriteIcon = ((UnitBlueprint)((Dictionary<string, Dictionary<string, object>>)(ULoader.VDic))["blueprints"]["Cavalry"]).Entity.SpriteIcon;
+                // The icon comes from Cavalry as for the other mount.
+                unit.Entity.SpriteIcon = ((UnitBlueprint)ULoader.VDic["blueprints"]["Cavalry"]).Entity.SpriteIcon;
             }
             // Valkyrie Champion, the Pegasus rider, wears thirteen props and uses Valkyrie sounds
             // without a suffix. RightWeapon and UnitBase are not assigned here, so the blueprint
@@ -836,31 +834,31 @@ namespace UMods
             {
                 unit.health=750;
                 unit.m_props = new GameObject[]{
-                    (GameObject)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["clothes"]["Farmer_Hair002"],
-                    (GameObject)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["clothes"]["spooky_crown003"],
-                    (GameObject)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["clothes"]["Misc_Mask001"],
-                    (GameObject)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["clothes"]["Good_Timeninja_PTGloria002"],
-                    (GameObject)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["clothes"]["Good_Timeninja_PTmask001"],
-                    (GameObject)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["clothes"]["Good_TimeninjaPTchestarmor001"],
-                    (GameObject)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["clothes"]["good_gauntlet_shoulders001"],
-                    (GameObject)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["clothes"]["Viking_Ullr_Cape001"],
-                    (GameObject)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["clothes"]["Viking_Shirt003"],
-                    (GameObject)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["clothes"]["Viking_Belt001"],
-                    (GameObject)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["clothes"]["Cp_good_cleric_legguards001"],
-                    (GameObject)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["clothes"]["good_smitepriest_wrists001"],
-                    (GameObject)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["clothes"]["Good_Timeninja_PTshoes001"]
+                    (GameObject)ULoader.VDic["clothes"]["Farmer_Hair002"],
+                    (GameObject)ULoader.VDic["clothes"]["spooky_crown003"],
+                    (GameObject)ULoader.VDic["clothes"]["Misc_Mask001"],
+                    (GameObject)ULoader.VDic["clothes"]["Good_Timeninja_PTGloria002"],
+                    (GameObject)ULoader.VDic["clothes"]["Good_Timeninja_PTmask001"],
+                    (GameObject)ULoader.VDic["clothes"]["Good_TimeninjaPTchestarmor001"],
+                    (GameObject)ULoader.VDic["clothes"]["good_gauntlet_shoulders001"],
+                    (GameObject)ULoader.VDic["clothes"]["Viking_Ullr_Cape001"],
+                    (GameObject)ULoader.VDic["clothes"]["Viking_Shirt003"],
+                    (GameObject)ULoader.VDic["clothes"]["Viking_Belt001"],
+                    (GameObject)ULoader.VDic["clothes"]["Cp_good_cleric_legguards001"],
+                    (GameObject)ULoader.VDic["clothes"]["good_smitepriest_wrists001"],
+                    (GameObject)ULoader.VDic["clothes"]["Good_Timeninja_PTshoes001"]
                 };
-                unit.footRef=((UnitBlueprint)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["blueprints"]["Valkyrie"]).footRef;
-                unit.vocalRef=((UnitBlueprint)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["blueprints"]["Valkyrie"]).vocalRef;
-                unit.deathRef=((UnitBlueprint)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["blueprints"]["Valkyrie"]).deathRef;
+                unit.footRef=((UnitBlueprint)ULoader.VDic["blueprints"]["Valkyrie"]).footRef;
+                unit.vocalRef=((UnitBlueprint)ULoader.VDic["blueprints"]["Valkyrie"]).vocalRef;
+                unit.deathRef=((UnitBlueprint)ULoader.VDic["blueprints"]["Valkyrie"]).deathRef;
                 unit.ArmLimitMultiplier = 1;
                 // Good_Cleric_Shield fills the left hand.
-                unit.LeftWeapon = (GameObject)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["weapons"]["Good_Cleric_Shield"];
+                unit.LeftWeapon = (GameObject)ULoader.VDic["weapons"]["Good_Cleric_Shield"];
                 // A parry move, Wings_Cupid and a bomb-throwing move borrowed from other units.
                 unit.objectsToSpawnAsChildren = new GameObject[]{
-                    (GameObject)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["moves"]["SwordArtParry_Piratequeen"],
-                    (GameObject)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["moves"]["Wings_Cupid"],
-                    (GameObject)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["moves"]["Move_PirateQueen_Bombs"]
+                    (GameObject)ULoader.VDic["moves"]["SwordArtParry_Piratequeen"],
+                    (GameObject)ULoader.VDic["moves"]["Wings_Cupid"],
+                    (GameObject)ULoader.VDic["moves"]["Move_PirateQueen_Bombs"]
                 };
                 unit.balanceMultiplier = 5000;
                 unit.maxSizeRandom = 1;
@@ -868,7 +866,7 @@ namespace UMods
                 unit.minSizeRandom = 1f;
                 unit.holdinigWithTwoHands = false;
                 unit.UnitCost = 500;
-                unit.Entity.SpriteIcon = ((UnitBlueprint)((Dictionary<string, Dictionary<string, object>>)(ULoader.VDic))["blueprints"]["Valkyrie"]).Entity.SpriteIcon;
+                unit.Entity.SpriteIcon = ((UnitBlueprint)ULoader.VDic["blueprints"]["Valkyrie"]).Entity.SpriteIcon;
             }
             // Harpy is the cheapest unit, at 400, and runs at speed 4. It uses Valkyrie sounds,
             // with '(p=1.2)' on the voice only, Claws in both hands, and the Crow icon.
@@ -879,34 +877,34 @@ namespace UMods
                 // Anubis.
                 unit.m_props = new GameObject[]
                 {
-                    (GameObject)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["clothes"]["icemage_hair001"],
-                    (GameObject)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["clothes"]["Viking_ShoulderPelt001"],
-                    (GameObject)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["clothes"]["Viking_Ullr_Cape001"],
-                    (GameObject)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["clothes"]["Evil_DarkKingBracer001"],
-                    (GameObject)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["clothes"]["Ancient_Shirt005"],
-                    (GameObject)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["clothes"]["Horn001"],
-                    (GameObject)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["clothes"]["SpawnEyes_Ghost"],
-                    (GameObject)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["clothes"]["evil_slicey_pants001"]
+                    (GameObject)ULoader.VDic["clothes"]["icemage_hair001"],
+                    (GameObject)ULoader.VDic["clothes"]["Viking_ShoulderPelt001"],
+                    (GameObject)ULoader.VDic["clothes"]["Viking_Ullr_Cape001"],
+                    (GameObject)ULoader.VDic["clothes"]["Evil_DarkKingBracer001"],
+                    (GameObject)ULoader.VDic["clothes"]["Ancient_Shirt005"],
+                    (GameObject)ULoader.VDic["clothes"]["Horn001"],
+                    (GameObject)ULoader.VDic["clothes"]["SpawnEyes_Ghost"],
+                    (GameObject)ULoader.VDic["clothes"]["evil_slicey_pants001"]
                 };
-                unit.footRef=((UnitBlueprint)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["blueprints"]["Valkyrie"]).footRef;
-                unit.vocalRef= ((UnitBlueprint)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["blueprints"]["Valkyrie"]).vocalRef + "(p=1.2)";
-                unit.deathRef=((UnitBlueprint)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["blueprints"]["Valkyrie"]).deathRef;
+                unit.footRef=((UnitBlueprint)ULoader.VDic["blueprints"]["Valkyrie"]).footRef;
+                unit.vocalRef= ((UnitBlueprint)ULoader.VDic["blueprints"]["Valkyrie"]).vocalRef + "(p=1.2)";
+                unit.deathRef=((UnitBlueprint)ULoader.VDic["blueprints"]["Valkyrie"]).deathRef;
                 unit.ArmLimitMultiplier = 1;
-                unit.RightWeapon = (GameObject)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["weapons"]["Claws"];
-                unit.LeftWeapon = (GameObject)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["weapons"]["Claws"];
+                unit.RightWeapon = (GameObject)ULoader.VDic["weapons"]["Claws"];
+                unit.LeftWeapon = (GameObject)ULoader.VDic["weapons"]["Claws"];
                 // Nine children. CrowWingsBig and CrowWings each appear twice, so the array holds
                 // two references to each of those prefabs, alongside Wings, three dodges and
                 // Vampirebite.
                 unit.objectsToSpawnAsChildren = new GameObject[]{
-                    (GameObject)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["moves"]["CrowWingsBig"],
-                    (GameObject)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["moves"]["CrowWingsBig"],
-                    (GameObject)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["moves"]["Wings"],
-                    (GameObject)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["moves"]["CrowWings"],
-                    (GameObject)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["moves"]["CrowWings"],
-                    (GameObject)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["moves"]["ProjectileDodge_Quickdraw"],
-                    (GameObject)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["moves"]["ProjectileDodge_Superboxer"],
-                    (GameObject)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["moves"]["Shogun_Dodge"],
-                    (GameObject)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["moves"]["Vampirebite"]
+                    (GameObject)ULoader.VDic["moves"]["CrowWingsBig"],
+                    (GameObject)ULoader.VDic["moves"]["CrowWingsBig"],
+                    (GameObject)ULoader.VDic["moves"]["Wings"],
+                    (GameObject)ULoader.VDic["moves"]["CrowWings"],
+                    (GameObject)ULoader.VDic["moves"]["CrowWings"],
+                    (GameObject)ULoader.VDic["moves"]["ProjectileDodge_Quickdraw"],
+                    (GameObject)ULoader.VDic["moves"]["ProjectileDodge_Superboxer"],
+                    (GameObject)ULoader.VDic["moves"]["Shogun_Dodge"],
+                    (GameObject)ULoader.VDic["moves"]["Vampirebite"]
                 };
                 unit.balanceMultiplier = 5000;
                 unit.maxSizeRandom = 1;
@@ -915,9 +913,9 @@ namespace UMods
                 unit.holdinigWithTwoHands = false;
                 // Harpy's base is the Humanoid base, the same as the German Pilot and Poseidon,
                 // taken from the 'bases' category.
-                unit.UnitBase = (GameObject)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["bases"]["Humanoid"];
+                unit.UnitBase = (GameObject)ULoader.VDic["bases"]["Humanoid"];
                 unit.UnitCost = 400;
-                unit.Entity.SpriteIcon = ((UnitBlueprint)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["blueprints"]["Crow"]).Entity.SpriteIcon;
+                unit.Entity.SpriteIcon = ((UnitBlueprint)ULoader.VDic["blueprints"]["Crow"]).Entity.SpriteIcon;
             }
         }
     }

@@ -117,12 +117,11 @@ namespace UMods
                 {
                     foreach (var material in renderer.materials)
                     {
-                        // The cast needs VDic to be a Dictionary<string, Dictionary<string,
-                        // object>> and the entry to be a GameObject; a missing key throws
+                        // The cast needs the entry to be a GameObject; a missing key throws
                         // KeyNotFoundException and a wrong type throws InvalidCastException. The
                         // lookup runs once per material, and the loop never changes the source, so
                         // every material gets the same colour.
-                        material.color = ((GameObject)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["clothes"]["Cp_Elephant_Headjewelery001"]).GetComponentInChildren<Renderer>().materials[0].color;
+                        material.color = ((GameObject)ULoader.VDic["clothes"]["Cp_Elephant_Headjewelery001"]).GetComponentInChildren<Renderer>().materials[0].color;
                     }
                 }
             }
@@ -132,7 +131,7 @@ namespace UMods
                 {
                     foreach (var material in renderer.materials)
                     {
-                        material.color = ((GameObject)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["clothes"]["Cp_Elephant_Headjewelery001"]).GetComponentInChildren<Renderer>().materials[0].color;
+                        material.color = ((GameObject)ULoader.VDic["clothes"]["Cp_Elephant_Headjewelery001"]).GetComponentInChildren<Renderer>().materials[0].color;
                     }
                 }
             }
@@ -179,7 +178,7 @@ namespace UMods
                 {
                     foreach (var material in renderer.materials)
                     {
-                        material.color = ((GameObject)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["clothes"]["Cp_Elephant_Headjewelery001"]).GetComponentInChildren<Renderer>().materials[0].color;
+                        material.color = ((GameObject)ULoader.VDic["clothes"]["Cp_Elephant_Headjewelery001"]).GetComponentInChildren<Renderer>().materials[0].color;
                     }
                 }
             }
@@ -189,7 +188,7 @@ namespace UMods
                 {
                     foreach (var material in renderer.materials)
                     {
-                        material.color = ((GameObject)((Dictionary<string, Dictionary<string, object>>)ULoader.VDic)["clothes"]["Cp_Elephant_Headjewelery001"]).GetComponentInChildren<Renderer>().materials[0].color;
+                        material.color = ((GameObject)ULoader.VDic["clothes"]["Cp_Elephant_Headjewelery001"]).GetComponentInChildren<Renderer>().materials[0].color;
                     }
                 }
             }
